@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class Dummy : MonoBehaviour
+{
+	private GameController osc;
+
+	public Dummy()
+	{}
+
+	public virtual void Awake()
+	{
+		osc = (GameController)GameObject.Find("GameControllerObj").GetComponent(typeof(GameController));
+		if (GameController.ActualLevel.ToString().Length == 1)
+			Application.LoadLevel(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level0", GameController.ActualLevel.ToString()), "_"), GameController.WorldStrings[GameController.ActualWorld]));
+		else
+			Application.LoadLevel(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", GameController.ActualLevel.ToString()), "_"), GameController.WorldStrings[GameController.ActualWorld]));
+	}
+
+	public virtual void Main()
+	{}
+}

@@ -1,0 +1,96 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+[RequireComponent(typeof(GUIText))]
+public class FPS : MonoBehaviour
+{
+	public float updateInterval;
+
+	private GameController o_script;
+
+	private float accum;
+
+	private int frames;
+
+	private float timeleft;
+	
+	private string OrdStr;
+
+	public Color FPSColor;
+
+	public FPS()
+	{
+		updateInterval = 0.5f;
+		FPSColor = new Color(1f, 1f, 1f, 0);
+	}
+
+	public virtual void Start()
+	{
+		if (!(bool)guiText)
+		{
+			print("FramesPerSecond needs a GUIText component!");
+			enabled = false;
+		}
+		else
+		{
+			o_script = (GameController)GameObject.Find("GameControllerObj").GetComponent(typeof(GameController));
+			timeleft = updateInterval;
+			guiText.material.color = FPSColor;
+		}
+	}
+
+	public virtual void Update()
+	{
+		timeleft -= Time.deltaTime;
+		accum += Time.timeScale / Time.deltaTime;
+		frames = checked(frames + 1);
+		if (!(timeleft > 0))
+		{
+			if (GameController.OFLoggedIn && GameController.PlayerRank > 0)
+			{
+				string myStr = GameController.PlayerRank.ToString();
+				string lastTwo = myStr.Substring(Extensions.get_length(myStr) - 1, 1);
+				int lasttwonum = int.Parse(lastTwo);
+				
+				if (Extensions.get_length(myStr) > 1)
+				{
+					string lastThree = myStr.Substring(Extensions.get_length(myStr) - 2, 2);
+					if (int.Parse(lastThree) < 11 || int.Parse(lastThree) > 13) 
+					{
+						switch(lasttwonum) {
+							case 1: OrdStr = "st"; break;
+							case 2: OrdStr = "nd"; break;
+							case 3: OrdStr = "rd"; break;
+							default: OrdStr = "th"; break;
+						}
+					}
+					else  OrdStr = "th";
+				}
+				else {
+					switch(lasttwonum) {
+						case 1: OrdStr = "st"; break;
+						case 2: OrdStr = "nd"; break;
+						case 3: OrdStr = "rd"; break;
+						default: OrdStr = "th"; break;
+					}
+				}
+			}
+	
+			if (GameController.ChallengeActive)
+				guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.ChallengeSender, " vs "), GameController.OFplayername), " time to beat: "), PlayerPrefs.GetString("IncomingChallengeTime"));
+			else if(GameController.PlayerRank > 0)
+				guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Your rank: ", GameController.PlayerRank), OrdStr), " Your best: "), GameController.PlayerScore), " WR: "), GameController.firstOnActualTrackScore);
+			else
+				guiText.text = RuntimeServices.op_Addition("Your rank: Not ranked  WR: ", GameController.firstOnActualTrackScore);
+			timeleft = updateInterval;
+			accum = 0;
+			frames = 0;
+		}
+	}
+
+	public virtual void Main()
+	{}
+}
