@@ -230,7 +230,7 @@ public class GameController : MonoBehaviour
 						scoreNameArray[z] = scoreNameArray[z] + "..";
 					}
 					else if (scoreNameArray[z].Length < 12) {
-						for (var w = 0; w < 12 - scoreNameArray[z].Length; w++) {
+						for (var w = scoreNameArray[z].Length; w < 12; w++) {
 							scoreNameArray[z] = scoreNameArray[z] + " ";
 						}
 					}

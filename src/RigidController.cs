@@ -1332,7 +1332,7 @@ public class RigidController : MonoBehaviour
                         }
                 }
             }
-            if (GameController.HydrogenLeft > 0) GUIFlashButton.guiTexture.color = new Color((float)0.85 - (100 - GameController.HydrogenLeft) / 166, (float)0.85 - (100 - GameController.HydrogenLeft) / 166, (float)0.85 - (100 - GameController.HydrogenLeft) / 166, 0.5f);
+            if (GameController.HydrogenLeft > 0) GUIFlashButton.guiTexture.color = new Color((float)0.85 - (100 - GameController.HydrogenLeft) / 166f, (float)0.85 - (100 - GameController.HydrogenLeft) / 166f, (float)0.85 - (100 - GameController.HydrogenLeft) / 166f, 0.5f);
             else GUIFlashButton.guiTexture.color = new Color(0.25f, 0.25f, 0.25f, 0.5f);
         }
         else

@@ -39,10 +39,11 @@ namespace UnityEngine
         public static void Seed(int seed) { random = new System.Random(seed); }
         public static void Resource(string path, Object asset)
         {
-            GameObject go = asset as GameObject;
-            if (go != null) Unlist(go);
+            if (asset is GameObject) Prefab((GameObject)asset);
             resources[path] = asset;
         }
+        // Takes a built object out of the scene, as a prefab asset that scripts instantiate.
+        public static GameObject Prefab(GameObject go) { Unlist(go); return go; }
         public static Vector3 Acceleration { get { return Input.acceleration0; } set { Input.acceleration0 = value; } }
         public static Touch Touch(float x, float y, TouchPhase phase) { return new Touch { position = new Vector2(x, y), phase = phase }; }
         public static void Touches(params Touch[] touches) { Input.touches0 = touches; }
