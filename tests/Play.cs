@@ -38,6 +38,7 @@ public static class Play
         ThirdPersonStatus.health = 12;
         SpecialFollow.altezza = 2; SpecialFollow.distanza = 0;
         TrigUfo.activated = false;
+        GUIHUD.fadeIn = GUIHUD.fadeOut = GUImph.fadeIn = GUImph.fadeOut = false;
     }
 
     public static void Frames(int count) { Host.Frames(count); }
@@ -70,9 +71,10 @@ public static class Play
     }
 
     // A level with the intro skipped and the ball spawned on the track.
-    public static GameObject Spawned(string scene = "Level01_East")
+    public static GameObject Spawned(string scene = "Level01_East", int introFrames = 0)
     {
         GameObject player = Level(scene);
+        Host.Frames(introFrames);
         Host.KeyDown("space");
         Until(() => Get<GUITimer>("GUItime").enabled);
         Host.Collide(player, Find("Track"), Vector3.up, "Enter");
