@@ -7,10 +7,6 @@ public class LevelTests
 {
     static Rigidbody Body { get { return Play.Get<Rigidbody>("Player"); } }
 
-    static int Count(string name)
-    {
-        return System.Array.FindAll(Object.FindObjectsOfType(typeof(Transform)), t => t.name == name).Length;
-    }
 
     static int Margin { get { return 10000 - (GUITimer.minutes * 10000 + GUITimer.seconds * 100 + GUITimer.fraction); } }
 
@@ -292,10 +288,10 @@ public class LevelTests
         ThirdPersonStatus.health = health;
         Host.Sounds.Clear();
         string[] effects = { "sbriciola(Clone)", "Drunk_Birds(Clone)", "Puff_Particles(Clone)" };
-        int[] before = System.Array.ConvertAll(effects, Count);
+        int[] before = System.Array.ConvertAll(effects, Play.Count);
         Fall(player, height);
         for (int i = 0; i < effects.Length; i++)
-            Assert.Equal(before[i] + (effects[i] == effect ? (i == 1 ? 2 : 1) : 0), Count(effects[i]));
+            Assert.Equal(before[i] + (effects[i] == effect ? (i == 1 ? 2 : 1) : 0), Play.Count(effects[i]));
         Assert.Equal(effect == "sbriciola(Clone)" ? 1 : 0, RigidController.AboutToDie);
         Assert.Equal(effect == "Drunk_Birds(Clone)" ? 1 : 0, RigidController.isDrunk);
         Assert.Equal(sound != null, Host.Sounds.Contains(sound ?? "struck"));

@@ -89,5 +89,10 @@ public static class Play
         Host.Touches();
     }
 
+    public static int Count(string name)
+    {
+        return Array.FindAll(UnityEngine.Object.FindObjectsOfType(typeof(Transform)), t => t.name == name).Length;
+    }
+
     public static bool Drew(string what) { return Host.Drawn.Contains(what); }
 }

@@ -6,10 +6,6 @@ public class StatusTests
 {
     static ThirdPersonStatus Status { get { return Play.Get<ThirdPersonStatus>("Player"); } }
 
-    static int Count(string name)
-    {
-        return System.Array.FindAll(Object.FindObjectsOfType(typeof(Transform)), t => t.name == name).Length;
-    }
 
     [Fact]
     public void DamageCostsHealthWithASoundAndAtZeroDiesThroughSendMessage()
@@ -56,7 +52,7 @@ public class StatusTests
         Status.KillHealth();
         Status.KillHealth();
         Assert.Equal(1, ThirdPersonStatus.health);
-        Assert.Equal(2, Count("sbriciolaFall(Clone)"));
+        Assert.Equal(2, Play.Count("sbriciolaFall(Clone)"));
         player.transform.position = new Vector3(0, 1, 30);
         ThirdPersonStatus.health = 0;
         Status.KillHealth();
@@ -84,7 +80,7 @@ public class StatusTests
         Assert.Equal(Time.time, GUITimer.startTime);
         Assert.True(GUITimer.fadeIn);
         Assert.Equal(501, RigidController.isDrunk);
-        Assert.Equal(2, Count("Ring(Clone)"));
+        Assert.Equal(2, Play.Count("Ring(Clone)"));
     }
 
     [Fact]
