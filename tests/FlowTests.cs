@@ -101,9 +101,9 @@ public class GameControllerTests
         Assert.Equal(60, PlayerPrefs.GetInt("NumSvL"));
         Assert.Contains("Dispose", ((OpenFeintFacade)GameController.openFeint).Calls);
 
-        string prefs = Host.PrefsFile;
-        Play.Fresh();
-        Host.PrefsFile = prefs;
+        Host.Clear();
+        GameController.Sensib = 30;
+        GameController.HydrogenLeft = 100;
         Play.Controller();
         Assert.Equal(1, GameController.FirstLaunch);
         Assert.Equal(45, GameController.Sensib);

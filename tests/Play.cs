@@ -18,7 +18,8 @@ public static class Play
     public static void Fresh(RuntimePlatform platform = RuntimePlatform.Android, int width = 480, int height = 320)
     {
         Host.Clear();
-        Host.PrefsFile = Path.GetTempFileName();
+        Host.PrefsFile = Path.Combine(Path.GetTempPath(), "marble-tests-playerprefs.txt");
+        File.Delete(Host.PrefsFile);
         Host.Platform = platform;
         Host.ScreenSize(width, height);
         Host.Seed(1);
