@@ -11,13 +11,12 @@ public class GUITimer : MonoBehaviour
 {
 	public static float startTime;
 	public static float FadeSpeed = 0.25f;
-	public float FadeTime;
-	private bool go;
 	public static bool fadeIn;
 	public static int minutes;
 	public static int seconds;
 	public static int fraction;
-	public Color timeColor = new Color(1, 1, 1, 0);
+	private bool go;
+	private Color timeColor = new Color(1, 1, 1, 0);
 	public void Start () {
 		if( !guiText ) {
 			Debug.Log ("This timer requires a GUIText component");
@@ -25,7 +24,9 @@ public class GUITimer : MonoBehaviour
 			return;
 		}
 		guiText.material.color = timeColor;
-		StartTimer();
+		startTime = Time.time;
+		go = true;
+		fadeIn = true;
 	}
 	public void Update () {
 		if(go) {
@@ -37,12 +38,6 @@ public class GUITimer : MonoBehaviour
 		}
 		if (fadeIn) FadeIn();
 	}
-	public void StartTimer()
-	{
-		startTime = Time.time;
-		go = true;
-		fadeIn = true;
-	}
 	public void StopTimer()
 	{
 		go = false;
@@ -50,7 +45,7 @@ public class GUITimer : MonoBehaviour
 	public void FadeIn()
 	{
 		// The fade runs from startTime, so a restart at the start point fades the text in again.
-		FadeTime = (Time.time - startTime) * FadeSpeed;
+		float FadeTime = (Time.time - startTime) * FadeSpeed;
 		timeColor.a = Mathf.SmoothStep(0, 1, FadeTime);
 		guiText.material.color = timeColor;
 		if (timeColor.a == 1.0f) fadeIn = false;

@@ -162,18 +162,6 @@ namespace UnityEngine
                 }
             }
         }
-        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
-        {
-            Matrix4x4 m = new Matrix4x4();
-            for (int r = 0; r < 4; r++)
-                for (int c = 0; c < 4; c++)
-                {
-                    float s = 0;
-                    for (int k = 0; k < 4; k++) s += a[r, k] * b[k, c];
-                    m[r, c] = s;
-                }
-            return m;
-        }
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {
             Matrix4x4 m = identity;
@@ -224,7 +212,6 @@ namespace UnityEngine
                 return m;
             }
         }
-        public override string ToString() { return m00 + "\t" + m01 + "\t" + m02 + "\t" + m03; }
     }
 
     public static class Mathf
@@ -259,7 +246,6 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1) { }
-        public override string ToString() { return "RGBA(" + r.ToString("0.000") + ", " + g.ToString("0.000") + ", " + b.ToString("0.000") + ", " + a.ToString("0.000") + ")"; }
     }
 
     // A class here, since the scripts assign its fields through a getter (style.overflow.left = ...).
