@@ -29,7 +29,7 @@ namespace UnityEngine
         public float radius = 0.5f;
     }
 
-    public enum PhysicMaterialCombine { Average, Minimum, Multiply, Maximum }
+    public enum PhysicMaterialCombine { Average, Minimum, Maximum }
 
     public class PhysicMaterial : Object
     {
@@ -50,7 +50,7 @@ namespace UnityEngine
         public ContactPoint[] contacts;
     }
 
-    public enum AudioVelocityUpdateMode { Auto, Fixed, Dynamic }
+    public enum AudioVelocityUpdateMode { Auto, Fixed }
 
     public class AudioClip : Object
     {
@@ -167,7 +167,7 @@ namespace UnityEngine
         public float fieldOfView = 60, orthographicSize = 5;
     }
 
-    public enum AnimationBlendMode { Blend, Additive }
+    public enum AnimationBlendMode { Blend }
 
     public class AnimationClip : Object
     {

@@ -16,7 +16,7 @@ namespace UnityEngine
         public static float timeScale = 1;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Stationary, Ended, Canceled }
 
     public struct Touch
     {
@@ -40,7 +40,7 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return mouseDown.Contains(button); }
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
+    public enum RuntimePlatform { WindowsPlayer, IPhonePlayer, Android }
 
     public static class Application
     {
@@ -50,7 +50,7 @@ namespace UnityEngine
         public static void OpenURL(string url) { Host.Urls.Add(url); }
     }
 
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
+    public enum ScreenOrientation { Unknown, LandscapeLeft, Landscape = LandscapeLeft }
 
     public static class Screen
     {
@@ -171,7 +171,6 @@ namespace UnityEngine
         public static GUISkin skin;
         public static void Label(Rect position, string text) { Host.Drawn.Add("Label " + text); }
         public static void Label(Rect position, string text, string style) { Label(position, text); }
-        public static void Label(Rect position, string text, GUIStyle style) { Label(position, text); }
         public static void DrawTexture(Rect position, Texture image) { Host.Drawn.Add("Texture " + (image ? image.name : "(none)")); }
         public static bool Button(Rect position, string text) { return Button(position, text, string.Empty); }
         public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, text, style != null ? style.name : string.Empty); }
@@ -195,7 +194,7 @@ namespace UnityEngine
         public static void DrawIcon(Vector3 center, string name) { Host.Icons.Add(name); }
     }
 
-    public enum iPhoneGeneration { Unknown, iPhone, iPhone3G, iPhone3GS, iPodTouch1Gen, iPodTouch2Gen, iPodTouch3Gen, iPad1Gen, iPhone4 }
+    public enum iPhoneGeneration { Unknown, iPhone, iPhone3G, iPodTouch1Gen, iPodTouch2Gen }
 
     public static class iPhoneSettings
     {
