@@ -52,6 +52,8 @@ public static class Program
         Say("track " + GameController.altName[GameController.ActualLevel - 1][GameController.ActualWorld] + ", hydrogen after refill " + GameController.HydrogenLeft + ", reserve " + GameController.TotalHydrogen);
         Frames(60);
         Say("skip hint alpha " + GameObject.Find("GUIskipinfo").guiTexture.color.a.ToString("0.00") + ", level-name window: " + string.Join(" | ", Host.Drawn.FindAll(d => d.StartsWith("Label"))));
+        Until(() => Host.Drawn.Exists(d => d.StartsWith("Label Target Time")), 400);
+        Say("level-name window: " + string.Join(" | ", Host.Drawn.FindAll(d => d.StartsWith("Label"))));
         Host.Touches(Host.Touch(100, 100, TouchPhase.Began), Host.Touch(300, 100, TouchPhase.Began));
         Frames(1);
         Host.Touches();
@@ -83,6 +85,8 @@ public static class Program
         Host.Touches(Host.Touch(30, 30, TouchPhase.Stationary));
         Frames(25);
         Say("boost held 25 steps: hydrogen " + hydrogen + " -> " + GameController.HydrogenLeft + ", speed " + body.velocity.z.ToString("0.00") + ", trail " + player.GetComponentInChildren(typeof(TrailRenderer)).renderer.material.name);
+        Material gauge = GameObject.Find("BoostGauge").renderer.sharedMaterial;
+        Say("fuel gauge: tile offset " + gauge.GetTextureOffset("_MainTex").x.ToString("0.000") + ", colour (" + gauge.color.r + ", " + gauge.color.g + ", " + gauge.color.b + ")");
         Host.Touches();
         Frames(2);
 
@@ -115,8 +119,7 @@ public static class Program
         player.transform.position = new Vector3(0, 1, 80);
         Host.Trigger(GameObject.Find("EndLevel"), player);
         string prefix = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel;
-        int margin = GameController.pScore[GameController.ActualLevel - 1][GameController.ActualWorld] - (GUITimer.minutes * 10000 + GUITimer.seconds * 100 + GUITimer.fraction);
-        Say("finish: time " + GameObject.Find("ENDtime").guiText.text + ", target 1'0''.0, margin " + margin + ", local best " + PlayerPrefs.GetInt(prefix + "_score")
+        Say("finish: time " + GameObject.Find("ENDtime").guiText.text + ", local best " + PlayerPrefs.GetInt(prefix + "_score")
             + (GameObject.Find("GUIendOK").guiTexture.enabled ? ", passed" : ", failed") + ", keys " + prefix + "_unlocked=" + PlayerPrefs.GetInt(prefix + "_unlocked")
             + " " + prefix + "_time=" + PlayerPrefs.GetString(prefix + "_time"));
         Say("OpenFeint: " + string.Join(", ", ((OpenFeintFacade)GameController.openFeint).Calls));

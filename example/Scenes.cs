@@ -182,6 +182,7 @@ public static class Scenes
         checkpointSprite.renderer.enabled = false;
         checkpointSprite.AddComponent<checkpoint_animation>();
         checkpointSprite.transform.parent = camera.transform;
+        Mesh("BoostGauge").AddComponent<boostani>().transform.parent = camera.transform;
 
         GameObject light = new GameObject("Directional light");
         light.AddComponent<Light>().intensity = 0.8f;

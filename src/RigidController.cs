@@ -293,7 +293,7 @@ public class RigidController : MonoBehaviour
         if (1 == GameController.hAutoRefill)
         {
             int res;
-            if (GameController.TotalHydrogen > GameController.hTankCapacity)
+            if (GameController.TotalHydrogen > GameController.hTankCapacity - GameController.HydrogenLeft)
             {
                 res = GameController.hTankCapacity - GameController.HydrogenLeft;
                 GameController.TotalHydrogen -= res;
@@ -1593,7 +1593,7 @@ public class RigidController : MonoBehaviour
             if (isDrunk > 0)
             {
                 isDrunk++;
-                if (isDrunk == 1) // initial kick
+                if (isDrunk == 2) // initial kick
                 {
                     if (Application.platform == RuntimePlatform.IPhonePlayer ||
                     Application.platform == RuntimePlatform.Android) iPhoneUtils.Vibrate();
@@ -1602,8 +1602,9 @@ public class RigidController : MonoBehaviour
                 }
                 if (isDrunk < 100)
                 {
+                    float oldx = dir.x;
                     dir.x = -dir.z;
-                    dir.z = -dir.x;
+                    dir.z = -oldx;
                 }
                 // From step 100 to step 249 of the drunk effect, both steering axes are reversed.
                 if (isDrunk >= 100 && isDrunk < 250)

@@ -132,7 +132,7 @@ public class SpecialFollow : MonoBehaviour {
 			
 			
 			var rot = Vector3.zero;
-			float tempx = 0;
+			float tempx = target.position.x;
 			
 			if(Application.platform == RuntimePlatform.Android){
 			rot.x = RigidController.dir.x * camSensi;

@@ -98,7 +98,7 @@ public class levelXZ_GUI_menu : MonoBehaviour
 		float tiltX = 0f;
 		float tiltZ;
 		smooth = GameController.Smoothing;
-		if (Application.platform == RuntimePlatform.IPhonePlayer)
+		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 		{
 			IphoneAcc = Input.acceleration;
 			IphoneAcc = LowPassFilterAccelerometer(IphoneAcc);

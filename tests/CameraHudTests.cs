@@ -40,11 +40,12 @@ public class CameraTests
     public void CameraZonesChangeHeightAndDistanceWhileTheBallIsInside()
     {
         Play.Fresh();
+        GameController.CameraTiltBolInt = 0;
         GameObject player = Play.Spawned();
         GameObject zone = new GameObject("CameraZone");
         zone.AddComponent<CameraTrigger>().distanceChange = 4;
         GameObject mill = new GameObject("MillZone");
-        mill.AddComponent<MillCameraTrigger>();
+        mill.AddComponent<MillCameraTrigger>().distanceChange = 2.5f;
         Play.Frames(1);
         Host.Trigger(zone, player);
         Assert.Equal(6, SpecialFollow.altezza);
@@ -53,9 +54,12 @@ public class CameraTests
         Host.Trigger(zone, player, "Exit");
         Assert.Equal(3, SpecialFollow.altezza);
         Assert.Equal(0, SpecialFollow.distanza);
+        player.transform.position = new Vector3(-2.5f, 1, 0);
         Host.Trigger(mill, player);
         Assert.Equal(3, SpecialFollow.altezza);
-        Assert.Equal(5, SpecialFollow.distanza);
+        Assert.Equal(2.5f, SpecialFollow.distanza);
+        Play.Frames(1);
+        Assert.Equal(0, Play.Find("Main Camera").transform.position.x, 3);
         Host.Trigger(mill, player, "Exit");
         Assert.Equal(2, SpecialFollow.altezza);
         Assert.Equal(0, SpecialFollow.distanza);
@@ -216,20 +220,23 @@ public class HudTests
         Assert.Equal(y, inset.y, 3);
     }
 
-    [Fact]
-    public void TheMenuIndicatorTiltsGravityAndThePlayerCountsItsContacts()
+    [Theory]
+    [InlineData(RuntimePlatform.WindowsPlayer, 480, 320, 0.2f * 0.3f, -8 + 0.2f * 64, -136 - 0.1f * 64, 11)]
+    [InlineData(RuntimePlatform.Android, 854, 480, -0.1f * 30, -8 - 0.1f * 128, -282 + 0.2f * 128, 21)]
+    public void TheMenuIndicatorTiltsGravityAndThePlayerCountsItsContacts(RuntimePlatform platform, int width, int height, float gravityX, float x, float y, float size)
     {
-        Play.Fresh(RuntimePlatform.WindowsPlayer);
+        Play.Fresh(platform, width, height);
+        Host.Acceleration = new Vector3(0.2f, 0.1f, -0.97f);
         Play.Controller();
         Host.LoadLevel("mainscreen");
         Host.Axis("Mouse X", -0.2f);
         Host.Axis("Mouse Y", 0.1f);
         Play.Frames(2);
-        Assert.Equal(0.2f * 0.3f, Physics.gravity.x, 4);
+        Assert.Equal(gravityX, Physics.gravity.x, 4);
         Rect inset = Play.Get<GUITexture>("GUIpoint").pixelInset;
-        Assert.Equal(-8 + 0.2f * 64, inset.x, 3);
-        Assert.Equal(-136 - 0.1f * 64, inset.y, 3);
-        Assert.Equal(11, inset.width);
+        Assert.Equal(x, inset.x, 3);
+        Assert.Equal(y, inset.y, 3);
+        Assert.Equal(size, inset.width);
         GameObject player = Play.Find("Player_tweak");
         GameObject floor = new GameObject("Floor");
         GameObject wall = new GameObject("Wall");

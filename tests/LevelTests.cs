@@ -70,15 +70,17 @@ public class LevelTests
         Assert.Equal(material, player.collider.material.name);
     }
 
-    [Fact]
-    public void AutoRefillFromASmallReserveEmptiesIt()
+    [Theory]
+    [InlineData(30, 50, 80, 0)]
+    [InlineData(70, 60, 100, 30)]
+    public void AutoRefillTakesOnlyTheRoomLeftInTheTank(int left, int reserve, int tank, int reserveAfter)
     {
         Play.Fresh();
-        GameController.HydrogenLeft = 30;
-        GameController.TotalHydrogen = 50;
+        GameController.HydrogenLeft = left;
+        GameController.TotalHydrogen = reserve;
         Play.Level();
-        Assert.Equal(80, GameController.HydrogenLeft);
-        Assert.Equal(0, GameController.TotalHydrogen);
+        Assert.Equal(tank, GameController.HydrogenLeft);
+        Assert.Equal(reserveAfter, GameController.TotalHydrogen);
     }
 
     [Fact]
@@ -193,11 +195,11 @@ public class LevelTests
     public void TheFuelGaugeTileAndColourFollowTheTank(int capacity, int left, int tile, float red)
     {
         Play.Fresh();
+        Play.Level();
         GameController.hTankCapacity = capacity;
         GameController.HydrogenLeft = left;
-        GameObject gauge = Scenes.Mesh("gauge");
-        gauge.AddComponent<boostani>();
         Play.Frames(1);
+        GameObject gauge = Play.Find("BoostGauge");
         Assert.Equal(new Vector2(tile * 0.125f, 0), gauge.renderer.sharedMaterial.GetTextureOffset("_MainTex"));
         Assert.Equal(new Vector2(0.125f, 1), gauge.renderer.sharedMaterial.GetTextureScale("_MainTex"));
         Assert.Equal(red, gauge.renderer.sharedMaterial.color.r);
@@ -312,13 +314,21 @@ public class LevelTests
     }
 
     [Fact]
-    public void DrunkBirdsReverseTheSteeringFollowTheBallAndLeaveAfter500Steps()
+    public void DrunkBirdsKickSwapAndReverseTheSteeringFollowTheBallAndLeaveAfter500Steps()
     {
         Play.Fresh();
         GameObject player = Play.Spawned();
-        Fall(player, 4);
         Host.Acceleration = new Vector3(0, -0.2f, -0.98f);
-        Play.Frames(150);
+        Play.Frames(100);
+        Fall(player, 4);
+        Body.velocity = Vector3.zero;
+        Play.Frames(1);
+        Assert.Equal(1, Host.Vibrations);
+        Assert.True(Body.velocity.x > 0 && Body.velocity.z > 0);
+        Play.Frames(40);
+        Assert.Equal(0, Physics.gravity.x, 3);
+        Assert.Equal(-6, Physics.gravity.z, 3);
+        Play.Frames(109);
         Assert.True(Physics.gravity.x < -5);
         Assert.Equal(player.transform.position.y + 0.5f, Play.Find("Drunk_Birds(Clone)").transform.position.y, 4);
         Play.Frames(350);

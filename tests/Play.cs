@@ -30,7 +30,7 @@ public static class Play
         GameController.PlayerRank = 0; GameController.openFeint = null;
         GameController.HydrogenLeft = 100; GameController.TotalHydrogen = 5000; GameController.hTankCapacity = 100; GameController.hAutoRefill = 1;
         GameController.calibrationMatrix = Matrix4x4.identity; GameController.invertedZ = false;
-        GameController.Sensib = 30; GameController.Smoothing = 0; GameController.BallMass = 20;
+        GameController.Sensib = 30; GameController.Smoothing = 0; GameController.BallMass = 20; GameController.CameraTiltBolInt = 1;
         RigidController.tutStarted = RigidController.tutHud = RigidController.tutCheck = RigidController.tutCurve = 0;
         RigidController.tutHole = RigidController.tutSlope = RigidController.tutDanger = RigidController.tutTimeBonus = 0;
         RigidController.isDrunk = RigidController.AboutToDie = 0;

@@ -424,20 +424,22 @@ public class PropTests
     }
 
     [Fact]
-    public void OpenFeintHearsTheEndScreenButtonsAndAFinishedWorld()
+    public void OpenFeintHearsALoggedInPassTheEndScreenButtonsAndAFinishedWorld()
     {
         Play.Fresh();
         for (int level = 2; level <= 8; level++) PlayerPrefs.SetInt("East" + level + "_unlocked", 1);
         GameObject player = Play.Spawned();
         OpenFeintFacade openFeint = (OpenFeintFacade)GameController.openFeint;
-        Assert.False(openFeint.isUserLoggedIn());
+        openFeint.LoggedIn = true;
         Host.Trigger(Play.Find("EndLevel"), player);
+        int margin = PlayerPrefs.GetInt("East1_score");
+        Assert.True(margin > 0);
         Assert.Equal(1, PlayerPrefs.GetInt("HasFinishedTheGame"));
         Play.Until(() => Play.Drew("Button greenOFStyle"), 300);
         Host.Press("greenOFStyle");
         Host.Press("OFlb");
         Host.Press("OFach");
         Play.Frames(1);
-        Assert.Equal(new[] { "Init Mad O Ball 3D Zero", "UnlockAchievement 958442", "LaunchDashboardWithLeaderboardID 736377", "LaunchAchievements", "LaunchDashboard" }, openFeint.Calls);
+        Assert.Equal(new[] { "Init Mad O Ball 3D Zero", "UnlockAchievement 958402", "SubmitHighScore " + margin + " 736377", "UnlockAchievement 958442", "LaunchDashboardWithLeaderboardID 736377", "LaunchAchievements", "LaunchDashboard" }, openFeint.Calls);
     }
 }
