@@ -34,7 +34,7 @@ public class GUITimer : MonoBehaviour
 			minutes = (int)(playTime / 60);
 			seconds = (int)(playTime % 60);
 			fraction = (int)(playTime * 100) % 100;
-			guiText.text = minutes + "'" + seconds + "''." + fraction;
+			guiText.text = minutes + "'" + seconds + "''." + fraction.ToString("00");
 		}
 		if (fadeIn) FadeIn();
 	}

@@ -331,7 +331,7 @@ public class GameController : MonoBehaviour
 		default:
 			break;
 		}
-		time = min + "'" + sec + "''." + dec;
+		time = min + "'" + sec + "''." + dec.ToString("00");
 		return time;
 	}
 

@@ -53,7 +53,7 @@ public class LiftMoverZXtrigger : MonoBehaviour
 		{
 			if (transform.position.x >= limitmin && transform.position.x <= limitmax)
 			{
-				float newX = transform.position.x + RigidController.dir.x * speedstep * Time.fixedDeltaTime;
+				float newX = transform.position.x + RigidController.dir.x * speedstep * Time.deltaTime;
 				position = transform.position;
 				position.x = newX;
 				transform.position = position;
@@ -79,7 +79,7 @@ public class LiftMoverZXtrigger : MonoBehaviour
 		}
 		if (transform.position.z >= limitmin && transform.position.z <= limitmax)
 		{
-			float newZ = transform.position.z + RigidController.dir.z * speedstep * Time.fixedDeltaTime;
+			float newZ = transform.position.z + RigidController.dir.z * speedstep * Time.deltaTime;
 			position = transform.position;
 			position.z = newZ;
 			transform.position = position;

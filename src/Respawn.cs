@@ -28,9 +28,9 @@ public class Respawn : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Awake() {
+        this.guiObj = UnityEngine.GameObject.Find("GUIFcheckpoint");
         if ((this != this.initialRespawn)) {
             UnityEngine.Transform visualTr = this.transform.Find("spawnCheckVisual");
-            this.guiObj = UnityEngine.GameObject.Find("GUIFcheckpoint");
             UnityEngine.Vector2 newTextureOffset = new UnityEngine.Vector2(1, 1);
             visualTr.renderer.material.SetTextureOffset("_MainTex", newTextureOffset);
         }
@@ -56,7 +56,7 @@ public class Respawn : UnityEngine.MonoBehaviour {
             this.guiObj.renderer.enabled = true;
             checkpoint_animation ca = ((checkpoint_animation)(this.guiObj.GetComponent(
                         typeof(checkpoint_animation))));
-            checkpoint_animation.TheTime = 0;
+            ca.TheTime = 0;
             currentRespawn.SetInactive();
             if (this.SFXRespawnActivate) {
                 UnityEngine.AudioSource.PlayClipAtPoint(this.SFXRespawnActivate, this.transform.position, 

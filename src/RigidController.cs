@@ -505,7 +505,7 @@ public class RigidController : MonoBehaviour
             min = ScoreMemo / 10000;
             sec = (ScoreMemo - min * 10000) / 100;
             ful = ScoreMemo - min * 10000 - sec * 100;
-            tracktarget_gui = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful);
+            tracktarget_gui = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful.ToString("00"));
             // Single-digit levels get a leading zero, so level 6 builds "MainCam_Start_" + world +
             // "_Level06" and level 10 builds "_Level10".
             if (GameController.ActualLevel.ToString().Length == 1) animationString = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MainCam_Start_", GameController.WorldStrings[GameController.ActualWorld]), "_Level0"), GameController.ActualLevel.ToString());
@@ -953,9 +953,9 @@ public class RigidController : MonoBehaviour
             // OpenFeint is called by method name through UnityRuntimeServices.Invoke on
             // GameController.openFeint, so the names are plain strings and a mismatch shows up
             // only at run time.
-            if (GUI.Button(new Rect(114 * o_script.multipw, 25 * o_script.multiph * o_script.multiph, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFach"))
+            if (GUI.Button(new Rect(114 * o_script.multipw, 25 * o_script.multiph, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFach"))
                 UnityRuntimeServices.Invoke(GameController.openFeint, "LaunchAchievements", new object[]{}, typeof(MonoBehaviour));
-            if (GUI.Button(new Rect(324 * o_script.multipw, 25 * o_script.multiph * o_script.multiph, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFlb"))
+            if (GUI.Button(new Rect(324 * o_script.multipw, 25 * o_script.multiph, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFlb"))
                 UnityRuntimeServices.Invoke(GameController.openFeint, "LaunchDashboardWithLeaderboardID", new object[]{codestring}, typeof(MonoBehaviour));
             // The tutorial has no target time, so "None" is shown; other tracks unpack pScore as
             // in Start.
@@ -970,7 +970,7 @@ public class RigidController : MonoBehaviour
                 min = ScoreMemo / 10000;
                 sec = (ScoreMemo - min * 10000) / 100;
                 ful = ScoreMemo - min * 10000 - sec * 100;
-                str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful);
+                str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful.ToString("00"));
             }
             if (GameController.oniPad || GameController.fourthGen)
             {
@@ -1103,7 +1103,7 @@ public class RigidController : MonoBehaviour
                             int min = ss / 10000;
                             int sec = (ss - min * 10000) / 100;
                             int ful = ss - min * 10000 - sec * 100;
-                            string tar = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful);
+                            string tar = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful.ToString("00"));
                             GUI.Label(new Rect(240, 220 - (gen4Off * 5), 320, 30), RuntimeServices.op_Addition("Target time was: ", tar));
                         }
                     }

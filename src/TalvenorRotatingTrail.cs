@@ -46,6 +46,7 @@ public class TalvenorTrail : MonoBehaviour {
 		points = new Point[0];
 		lastPosition = transform.position;
 
+		Destroy (o);
 		o = new GameObject ("Trail");
 		// The trail object has no parent and an identity transform, so mesh vertices written in
 		// world coordinates render exactly where they are, unaffected by the emitter's own

@@ -61,9 +61,9 @@ public class Teleport : MonoBehaviour {
 			oplayer.transform.position = destinationOp+Vector3.up; // teleport the player to the other side
 			MainCam.transform.position = destinationOp+(Vector3.up*3.5f);
 			spawnDelay = 100; // reset timer for next use
-		}
 		    rplayer.isKinematic = false;
 			oplayer.rigidbody.useGravity = true;
+		}
       }
    }
     void OnBecameVisible() {

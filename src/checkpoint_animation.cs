@@ -9,20 +9,19 @@ public class checkpoint_animation : MonoBehaviour {
 	public int uvAnimationTileX = 4;
 	public int uvAnimationTileY = 16;  
 	public float framesPerSecond = 24.0f; 
-	public static float TheTime;
+	public float TheTime;
 
 	void Start () {
-		TheTime = Time.time;
+		TheTime = 0;
 	}
 	
 	void Awake() {
-		TheTime = Time.time;
+		TheTime = 0;
 	}
 	
 	void Update () {
 		int index;
 		
-		// TheTime is static, so every active instance adds its own deltaTime to one shared clock.
 		TheTime = TheTime + Time.deltaTime;
 		
 		index = (int)(TheTime * framesPerSecond);

@@ -192,7 +192,7 @@ void FixedUpdate ()  {
 					pos.z = this.transform.position.z + xlimitmin[i];
 					acar[i].transform.position = pos;
 					speedstep[i] = this.basespeed + Random.value * 8;
-					a=(int)(Random.value * 4);
+					a=(int)(Random.value * 5);
 					switch(a) {
 						case 1 : 
 							acar[i].renderer.material.SetTextureOffset ("_MainTex", back);
@@ -222,7 +222,7 @@ void FixedUpdate ()  {
 					// On this axis the respawn speed also adds twice the car index, so car 3 gets
 					// 11 to 19.
 					speedstep[i] = this.basespeed + i * 2 + (Random.value * 8);
-					a=(int)(Random.value * 4);
+					a=(int)(Random.value * 5);
 					switch(a) {
 					case 1 : 
 						acar[i].renderer.material.SetTextureOffset ("_MainTex", back);

@@ -185,9 +185,9 @@ public class GameControllerTests
     }
 
     [Theory]
-    [InlineData("9500", 10000, "0'5''.0")]
-    [InlineData("1500", 10000, "1'25''.0")]
-    [InlineData("500", 20000, "2'35''.0")]
+    [InlineData("9495", 10000, "0'5''.05")]
+    [InlineData("1500", 10000, "1'25''.00")]
+    [InlineData("500", 20000, "2'35''.00")]
     [InlineData("0", 123456, "12'34''.56")]
     public void ConvertScore2TimeTurnsTheMarginIntoTimeText(string score, int target, string time)
     {

@@ -214,7 +214,7 @@ public class LevelTests
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(0, Time.fixedDeltaTime);
         Assert.True(Play.Get<GUITexture>("GUIgamemenu").enabled);
-        Assert.True(Play.Drew("Label 1'0''.0"));
+        Assert.True(Play.Drew("Label 1'0''.00"));
         Host.Press("OFach");
         Host.Press("OFlb");
         Play.Frames(1);
@@ -378,7 +378,7 @@ public class LevelTests
         Play.Frames(100);
         Finish(player);
         string time = Play.Get<GUIText>("ENDtime").text;
-        Assert.Equal(GUITimer.minutes + "'" + GUITimer.seconds + "''." + GUITimer.fraction, time);
+        Assert.Equal(GUITimer.minutes + "'" + GUITimer.seconds + "''." + GUITimer.fraction.ToString("00"), time);
         Assert.True(Play.Get<GUITexture>("GUIendOK").enabled);
         Assert.Contains("levelComplete", Host.Sounds);
         Assert.Equal(1, PlayerPrefs.GetInt("East1_unlocked"));
@@ -496,7 +496,7 @@ public class LevelTests
         Play.Fresh();
         Play.Level();
         Assert.Equal(new[] { "Label East - Easypeezy" }, NameWindowAt(100));
-        Assert.Equal(new[] { "Label Target Time: 1'0''.0" }, NameWindowAt(200));
+        Assert.Equal(new[] { "Label Target Time: 1'0''.00" }, NameWindowAt(200));
         Assert.Equal(new[] { "Label Local Best: not set yet" }, NameWindowAt(500));
         Play.Frames(700);
         Assert.Empty(Labels());

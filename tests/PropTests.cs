@@ -374,13 +374,12 @@ public class PropTests
         TalvenorTrail trail = new GameObject("Emitter").AddComponent<TalvenorTrail>();
         trail.material = new Material { name = "trail" };
         Play.Frames(1);
-        int made = Play.Count("Trail");
-        Assert.True(made > 0);
+        Assert.Equal(1, Play.Count("Trail"));
         trail.enabled = false;
         Play.Frames(1);
-        Assert.Equal(made - 1, Play.Count("Trail"));
+        Assert.Equal(0, Play.Count("Trail"));
         trail.enabled = true;
-        Assert.Equal(made, Play.Count("Trail"));
+        Assert.Equal(1, Play.Count("Trail"));
         Assert.Equal("trail", GameObject.Find("Trail").renderer.material.name);
     }
 

@@ -224,6 +224,20 @@ public class StatusTests
         Host.Trigger(checkpoint, player);
         Assert.False(checkpoint.audio.isPlaying);
         Assert.Empty(Host.Sounds);
+
+        Host.Trigger(Play.Find("spawnPoint1START"), player);
+        Assert.Same(Play.Get<Respawn>("spawnPoint1START"), Respawn.currentRespawn);
+        Assert.True(sprite.active && !checkpoint.particleEmitter.emit);
+    }
+
+    [Fact]
+    public void TheCheckpointSpriteStartsAtItsFirstTileInALevelLoadedLater()
+    {
+        Play.Fresh();
+        Play.Controller();
+        Play.Frames(100);
+        Play.Level();
+        Assert.Equal(new Vector2(0, 0.9375f), Play.Find("GUIFcheckpoint").renderer.sharedMaterial.GetTextureOffset("_MainTex"));
     }
 
     [Fact]
@@ -257,18 +271,18 @@ public class StatusTests
         GUIText text = Play.Get<GUIText>("GUItime");
         Play.Frames(200);
         Assert.Equal(1, text.material.color.a);
-        GUITimer.startTime = Time.time - 61.25f;
+        GUITimer.startTime = Time.time - 61.05f;
         Play.Frames(1);
         Assert.Equal(1, GUITimer.minutes);
         Assert.Equal(1, GUITimer.seconds);
-        Assert.InRange(GUITimer.fraction, 26, 28);
-        Assert.Equal("1'1''." + GUITimer.fraction, text.text);
+        Assert.InRange(GUITimer.fraction, 6, 8);
+        Assert.Equal("1'1''.0" + GUITimer.fraction, text.text);
         GUITimer.startTime += 5;
         Play.Frames(1);
-        Assert.Equal("0'56''." + GUITimer.fraction, text.text);
+        Assert.Equal("0'56''.0" + GUITimer.fraction, text.text);
         Play.Get<GUITimer>("GUItime").StopTimer();
         Play.Frames(10);
-        Assert.Equal("0'56''." + GUITimer.fraction, text.text);
+        Assert.Equal("0'56''.0" + GUITimer.fraction, text.text);
     }
 
     [Fact]
