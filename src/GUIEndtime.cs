@@ -29,22 +29,16 @@ public class GUIEndtime : MonoBehaviour
 			{
 				guiText.font = iPadfont;
 				guiText.material = iPadfontmat;
-				int y;
-				Vector2 pixelOffset;
-				pixelOffset = guiText.pixelOffset;
-				y = -18;
-				pixelOffset.y = y;
+				Vector2 pixelOffset = guiText.pixelOffset;
+				pixelOffset.y = -18;
 				guiText.pixelOffset = pixelOffset;
 			}
 			else if(GameController.fourthGen)
 			{
 				guiText.font = iPadfont;
 				guiText.material = iPadfontmat;
-				int y1;
-				Vector2 pixelOffset;
-				pixelOffset = guiText.pixelOffset;
-				y1 = -16;
-				pixelOffset.y = y1;
+				Vector2 pixelOffset = guiText.pixelOffset;
+				pixelOffset.y = -16;
 				guiText.pixelOffset = pixelOffset;
 			}
 		}
