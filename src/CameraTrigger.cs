@@ -31,7 +31,7 @@ public class CameraTrigger : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if ((object)col.gameObject == (object)pl)
+		if (col.gameObject == pl)
 		{
 			SpecialFollow.altezza = heightChange - 1.0f;
 			SpecialFollow.distanza = distanceChange;
@@ -40,7 +40,7 @@ public class CameraTrigger : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider col)
 	{
-		if ((object)col.gameObject == (object)pl)
+		if (col.gameObject == pl)
 		{
 			SpecialFollow.altezza = 3;
 			SpecialFollow.distanza = 0;
@@ -49,7 +49,7 @@ public class CameraTrigger : MonoBehaviour
 
 	public virtual void Reset()
 	{
-		if ((object)collider == (object)null)
+		if (collider == null)
 			gameObject.AddComponent(typeof(BoxCollider));
 		collider.isTrigger = true;
 	}

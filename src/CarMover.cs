@@ -24,7 +24,6 @@ public class CarMover : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		object rot = null;
 		if (!(transform.position.x >= xlimitmax) && ldirection == 0)
 		{
 			Vector3 position;
@@ -34,8 +33,7 @@ public class CarMover : MonoBehaviour
 		}
 		else
 		{
-			rot = Quaternion.Euler(0, 180, 0);
-			transform.rotation = (Quaternion)rot;
+			transform.rotation = Quaternion.Euler(0, 180, 0);
 			ldirection = 1;
 		}
 		if (!(transform.position.x <= xlimitmin) && ldirection == 1)
@@ -48,8 +46,7 @@ public class CarMover : MonoBehaviour
 		else
 		{
 			ldirection = 0;
-			rot = Quaternion.Euler(0, 0, 0);
-			transform.rotation = (Quaternion)rot;
+			transform.rotation = Quaternion.Euler(0, 0, 0);
 		}
 	}
 

@@ -24,7 +24,6 @@ public class CarMoverZ : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		object rot = null;
 		if (!(transform.position.z >= zlimitmax) && ldirection == 0)
 		{
 			Vector3 position;
@@ -34,8 +33,7 @@ public class CarMoverZ : MonoBehaviour
 		}
 		else
 		{
-			rot = Quaternion.Euler(0, 270, 0);
-			transform.rotation = (Quaternion)rot;
+			transform.rotation = Quaternion.Euler(0, 270, 0);
 			ldirection = 1;
 		}
 		if (!(transform.position.z <= zlimitmin) && ldirection == 1)
@@ -48,8 +46,7 @@ public class CarMoverZ : MonoBehaviour
 		else
 		{
 			ldirection = 0;
-			rot = Quaternion.Euler(0, 90, 0);
-			transform.rotation = (Quaternion)rot;
+			transform.rotation = Quaternion.Euler(0, 90, 0);
 		}
 	}
 

@@ -35,7 +35,7 @@ public class CtrlTrigger : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider col)
 	{
-		if ((object)col.gameObject == (object)pl)
+		if (col.gameObject == pl)
 		{
 			SpecialFollow.altezza = heightChange - 1.0f;
 			SpecialFollow.distanza = distanceChange;
@@ -45,7 +45,7 @@ public class CtrlTrigger : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider col)
 	{
-		if ((object)col.gameObject == (object)pl)
+		if (col.gameObject == pl)
 		{
 			SpecialFollow.altezza = 3;
 			SpecialFollow.distanza = 0;
@@ -55,7 +55,7 @@ public class CtrlTrigger : MonoBehaviour
 
 	public virtual void Reset()
 	{
-		if ((object)collider == (object)null)
+		if (collider == null)
 			gameObject.AddComponent(typeof(BoxCollider));
 		collider.isTrigger = true;
 	}

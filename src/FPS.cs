@@ -29,7 +29,7 @@ public class FPS : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if (!(bool)guiText)
+		if (!guiText)
 		{
 			print("FramesPerSecond needs a GUIText component!");
 			enabled = false;
@@ -46,7 +46,7 @@ public class FPS : MonoBehaviour
 	{
 		timeleft -= Time.deltaTime;
 		accum += Time.timeScale / Time.deltaTime;
-		frames = checked(frames + 1);
+		frames++;
 		if (!(timeleft > 0))
 		{
 			if (GameController.OFLoggedIn && GameController.PlayerRank > 0)

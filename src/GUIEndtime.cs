@@ -18,9 +18,9 @@ public class GUIEndtime : MonoBehaviour
 	public virtual void Start()
 	{
 		o_script = (GameController)GameObject.Find("GameControllerObj").GetComponent(typeof(GameController));
-		if (!(bool)guiText)
+		if (!guiText)
 		{
-			Debug.Log((object)"This timer requires a GUIText component");
+			Debug.Log("This timer requires a GUIText component");
 			enabled = false;
 		}
 		else

@@ -65,9 +65,9 @@ public class GUIHUD : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if (!(bool)guiTexture)
+		if (!guiTexture)
 		{
-			Debug.Log((object)"This timer requires a GUITexture component");
+			Debug.Log("This timer requires a GUITexture component");
 			enabled = false;
 		}
 		else

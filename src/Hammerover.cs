@@ -13,7 +13,7 @@ public class Hammerover : MonoBehaviour
 
 	public virtual void Update()
 	{
-		counter = checked(counter + 1);
+		counter++;
 		if (counter == 10000)
 		{
 			rigidbody.AddForce(Vector3.right * 25000f);

@@ -51,7 +51,7 @@ public class LiftMover : MonoBehaviour
 				{
 					audio.PlayOneShot(ClangSfx);
 				}
-				stopTimer = checked(stopTimer + 1);
+				stopTimer++;
 				if (stopTimer > 150)
 				{
 					stopTimer = 0;
@@ -81,7 +81,7 @@ public class LiftMover : MonoBehaviour
 			{
 				audio.PlayOneShot(ClangSfx);
 			}
-			stopTimer = checked(stopTimer + 1);
+			stopTimer++;
 			if (stopTimer > 150)
 			{
 				stopTimer = 0;

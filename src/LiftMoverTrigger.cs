@@ -66,7 +66,7 @@ public class LiftMoverTrigger : MonoBehaviour
 				{
 					audio.PlayOneShot(ClangSfx);
 				}
-				stopTimer = checked(stopTimer + 1);
+				stopTimer++;
 				if (stopTimer > 500)
 				{
 					stopTimer = 0;
@@ -95,7 +95,7 @@ public class LiftMoverTrigger : MonoBehaviour
 		{
 			audio.PlayOneShot(ClangSfx);
 		}
-		stopTimer = checked(stopTimer + 1);
+		stopTimer++;
 		if (stopTimer > 150)
 		{
 			stopTimer = 0;

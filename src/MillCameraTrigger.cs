@@ -43,7 +43,7 @@ public class MillCameraTrigger : MonoBehaviour
 
 	public virtual void Reset()
 	{
-		if ((UnityEngine.Object)collider == (UnityEngine.Object)null)
+		if (collider == null)
 		{
 			gameObject.AddComponent(typeof(BoxCollider));
 		}

@@ -374,7 +374,7 @@ public class RigidController : MonoBehaviour
         GetComponent<Rigidbody>().angularDrag = 0.5f;
         // Sensitivity becomes the factor that turns the clamped tilt into horizontal gravity in
         // FixedUpdate.
-        multiplierForce = (float)GameController.Sensib * 1f;
+        multiplierForce = GameController.Sensib;
         BallMass = GameController.BallMass;
         smooth = GameController.Smoothing;
         stringhe[0] = "Space Marble";
@@ -1215,7 +1215,7 @@ public class RigidController : MonoBehaviour
                         // Touch positions start at the bottom-left, so this zone is the top-left
                         // corner of the 480x320 base layout, scaled by o_script.multipw and
                         // multiph; touching it pauses the game and freezes time.
-                        if (x > 0 && x < (float)(50 * o_script.multipw) && y > (float)(0 + 270 * o_script.multiph))
+                        if (x > 0 && x < 50 * o_script.multipw && y > 270 * o_script.multiph)
                         {
                             ispaused = true;
                             GUIGamemenu.guiTexture.enabled = true;
@@ -1226,7 +1226,7 @@ public class RigidController : MonoBehaviour
                             Time.fixedDeltaTime = 0;
                         }
                         else
-                            if (x > 0 && x < (float)(0 + 64 * o_script.multipw) && y < (float)(64 * o_script.multiph))
+                            if (x > 0 && x < 64 * o_script.multipw && y < 64 * o_script.multiph)
                             {
                                 if (GameController.HydrogenLeft > 0)
                                 {
@@ -1270,7 +1270,7 @@ public class RigidController : MonoBehaviour
                                     GetComponent<AudioSource>().clip = thirdPersonS.mainSound;
                                 }
                             }
-                        else if (x > 0 + 416 * o_script.multipw && x < 0 + 479 * o_script.multipw && y > (float)(0 + 250 * o_script.multiph))
+                        else if (x > 416 * o_script.multipw && x < 479 * o_script.multipw && y > 250 * o_script.multiph)
                             {
                                 hudobj.audio.Play();
                                 o_script.CalibrateAccelerometer();
@@ -1292,7 +1292,7 @@ public class RigidController : MonoBehaviour
                         }
                 }
             }
-            if (GameController.HydrogenLeft > 0) GUIFlashButton.guiTexture.color = new Color((float)0.85 - (100 - GameController.HydrogenLeft) / 166f, (float)0.85 - (100 - GameController.HydrogenLeft) / 166f, (float)0.85 - (100 - GameController.HydrogenLeft) / 166f, 0.5f);
+            if (GameController.HydrogenLeft > 0) GUIFlashButton.guiTexture.color = new Color(0.85f - (100 - GameController.HydrogenLeft) / 166f, 0.85f - (100 - GameController.HydrogenLeft) / 166f, 0.85f - (100 - GameController.HydrogenLeft) / 166f, 0.5f);
             else GUIFlashButton.guiTexture.color = new Color(0.25f, 0.25f, 0.25f, 0.5f);
         }
         else
@@ -1445,9 +1445,9 @@ public class RigidController : MonoBehaviour
             // 5 and 0 at step 10, and is switched off at step 11.
             if (levelEndCounter > 1 && levelEndCounter < 1 + constantFixedTime / 5)
             {
-                hudobj.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, (float)0.5 - levelEndCounter * 0.5f / (1 * 10));
-                GUISpeedGauge.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, (float)0.5 - levelEndCounter * 0.5f / (1 * 10));
-                GUIFlashButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, (float)0.5 - levelEndCounter * 0.5f / (1 * 10));
+                hudobj.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f - levelEndCounter * 0.5f / 10);
+                GUISpeedGauge.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f - levelEndCounter * 0.5f / 10);
+                GUIFlashButton.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f - levelEndCounter * 0.5f / 10);
             }
             if (levelEndCounter == (1 + constantFixedTime / 5))
             {
@@ -1478,7 +1478,7 @@ public class RigidController : MonoBehaviour
                     // stands for the same slice of game time.
                     if (!(Time.timeScale <= 0))
                     {
-                        Time.timeScale -= (float)0.001;
+                        Time.timeScale -= 0.001f;
                         Time.fixedDeltaTime = 1f / constantFixedTime * Time.timeScale;
                     }
                 }
@@ -1495,12 +1495,12 @@ public class RigidController : MonoBehaviour
             if (!(levelEndCounter <= constantFixedTime * 2.2f))
             {
                 GetComponent<Rigidbody>().Sleep();
-                GUIEndlevelOK.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, (float)levelEndCounter * 0.5f / (2 * 100));
-                GUIEndlevelBAD.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, (float)levelEndCounter * 0.5f / (2 * 100));
+                GUIEndlevelOK.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, levelEndCounter * 0.5f / 200);
+                GUIEndlevelBAD.guiTexture.color = new Color(0.5f, 0.5f, 0.5f, levelEndCounter * 0.5f / 200);
             }
             // The final time fades in from step 181 with alpha c / 300, about 0.6 at that step.
             if (!(levelEndCounter <= constantFixedTime * 3.6f))
-                ENDTIME.guiText.material.color = new Color(1f, 1f, 1f, (float)levelEndCounter * 1f / (3 * 100));
+                ENDTIME.guiText.material.color = new Color(1f, 1f, 1f, levelEndCounter / 300f);
             // Past step 250 everything is fully shown and the count is pinned at 251, so each
             // later step climbs to 252 and drops back, and the end screen stays open.
             if (levelEndCounter > constantFixedTime * 5)

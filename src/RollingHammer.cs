@@ -25,7 +25,7 @@ public class RollingHammer : MonoBehaviour
 
 	public virtual void Update()
 	{
-		transform.Rotate(0f, (float)rotationspeed * Time.deltaTime, 0f);
+		transform.Rotate(0f, rotationspeed * Time.deltaTime, 0f);
 	}
 
 	public virtual void OnCollisionStay(Collision col)

@@ -116,7 +116,7 @@ public class SpecialFollow : MonoBehaviour {
 
 		if (!animation.IsPlaying(RigidController.animationString)){
 			// Early out if we don't have a target
-			if (!(bool)(target))
+			if (!target)
 				return;
 				
 			var wantedHeight = target.position.y + altezza + (Mathf.Abs(target.rigidbody.angularVelocity.x) + Mathf.Abs(target.rigidbody.angularVelocity.z))* himult;

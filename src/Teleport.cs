@@ -15,9 +15,9 @@ public class Teleport : MonoBehaviour {
    int spawnDelay = 100; 
  
    void Start () {
-      oplayer = GameObject.Find("Player") as GameObject;
+      oplayer = GameObject.Find("Player");
       rplayer = oplayer.GetComponent(typeof(Rigidbody)) as Rigidbody;
-	  MainCam = GameObject.Find("Main Camera") as GameObject;
+	  MainCam = GameObject.Find("Main Camera");
    }
  
    void Update () {

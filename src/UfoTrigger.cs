@@ -9,7 +9,7 @@ public class UfoTrigger : MonoBehaviour {
  
     void OnTriggerEnter(Collider col) {
         GameObject player = null;
-        player = GameObject.Find("Player") as GameObject;
+        player = GameObject.Find("Player");
         if(col.gameObject == player) {
             TrigUfo script= UfoObj.GetComponent(typeof(TrigUfo)) as TrigUfo;
             TrigUfo.activated=true;

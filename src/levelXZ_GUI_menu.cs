@@ -42,7 +42,7 @@ public class levelXZ_GUI_menu : MonoBehaviour
 	public virtual void Awake()
 	{
 		gui = (GUITexture)GetComponent(typeof(GUITexture));
-		float centerX = (float)ScreenWidth / 2f - gui.pixelInset.width;
+		float centerX = ScreenWidth / 2f - gui.pixelInset.width;
 		Rect inset = gui.pixelInset;
 		inset.x = centerX;
 		gui.pixelInset = inset;
@@ -50,7 +50,7 @@ public class levelXZ_GUI_menu : MonoBehaviour
 		inset.y = 0f;
 		gui.pixelInset = inset;
 		o_script = (GameController)FindObjectOfType(typeof(GameController));
-		if (!(bool)o_script)
+		if (!o_script)
 		{
 			Debug.Log("No link to Game Status");
 		}
@@ -117,12 +117,12 @@ public class levelXZ_GUI_menu : MonoBehaviour
 			gravity.x = tiltX * (GameController.Sensib / 100f);
 			Physics.gravity = gravity;
 		}
-		if (!((double)smooth <= 0.0) && lastX != float.PositiveInfinity)
+		if (!(smooth <= 0f) && lastX != float.PositiveInfinity)
 		{
 			tiltX = Mathf.Lerp(lastX, tiltX, smooth * Time.deltaTime);
 		}
 		lastX = tiltX;
-		if (!((double)smooth <= 0.0) && lastZ != float.PositiveInfinity)
+		if (!(smooth <= 0f) && lastZ != float.PositiveInfinity)
 		{
 			tiltZ = Mathf.Lerp(lastZ, tiltZ, smooth * Time.deltaTime);
 		}

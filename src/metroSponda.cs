@@ -10,10 +10,10 @@ public class metroSponda : MonoBehaviour {
 
  
    void Start () {
-   oplayer = GameObject.Find("Player") as GameObject;
+   oplayer = GameObject.Find("Player");
    cplayer = oplayer.GetComponent(typeof(Collider)) as Collider;
 
-   Transform button = transform.parent as Transform;
+   Transform button = transform.parent;
    metrop = button.GetComponent(typeof(LiftMoverZXtrigger)) as LiftMoverZXtrigger; //accedi allo script del metro
    }
  

@@ -23,7 +23,7 @@ public class scoreGUI : MonoBehaviour
 
 	public virtual void Start()
 	{
-		if (!(bool)guiText)
+		if (!guiText)
 		{
 			print("Score needs a GUIText component!");
 			base.enabled = false;
@@ -38,7 +38,7 @@ public class scoreGUI : MonoBehaviour
 	{
 		timeleft -= Time.deltaTime;
 		accum += Time.timeScale / Time.deltaTime;
-		frames = checked(frames + 1);
+		frames++;
 		ThirdPersonStatus thirdPersonStatus = (ThirdPersonStatus)theplayerobj.GetComponent(typeof(ThirdPersonStatus));
 		if (!(timeleft > 0f))
 		{
