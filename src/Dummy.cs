@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Dummy : MonoBehaviour
@@ -14,9 +13,9 @@ public class Dummy : MonoBehaviour
 	{
 		osc = (GameController)GameObject.Find("GameControllerObj").GetComponent(typeof(GameController));
 		if (GameController.ActualLevel.ToString().Length == 1)
-			Application.LoadLevel(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level0", GameController.ActualLevel.ToString()), "_"), GameController.WorldStrings[GameController.ActualWorld]));
+			Application.LoadLevel("Level0" + GameController.ActualLevel.ToString() + "_" + GameController.WorldStrings[GameController.ActualWorld]);
 		else
-			Application.LoadLevel(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", GameController.ActualLevel.ToString()), "_"), GameController.WorldStrings[GameController.ActualWorld]));
+			Application.LoadLevel("Level" + GameController.ActualLevel.ToString() + "_" + GameController.WorldStrings[GameController.ActualWorld]);
 	}
 
 	public virtual void Main()

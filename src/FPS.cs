@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 [RequireComponent(typeof(GUIText))]
@@ -52,12 +50,12 @@ public class FPS : MonoBehaviour
 			if (GameController.OFLoggedIn && GameController.PlayerRank > 0)
 			{
 				string myStr = GameController.PlayerRank.ToString();
-				string lastTwo = myStr.Substring(Extensions.get_length(myStr) - 1, 1);
+				string lastTwo = myStr.Substring(myStr.Length - 1, 1);
 				int lasttwonum = int.Parse(lastTwo);
 				
-				if (Extensions.get_length(myStr) > 1)
+				if (myStr.Length > 1)
 				{
-					string lastThree = myStr.Substring(Extensions.get_length(myStr) - 2, 2);
+					string lastThree = myStr.Substring(myStr.Length - 2, 2);
 					if (int.Parse(lastThree) < 11 || int.Parse(lastThree) > 13) 
 					{
 						switch(lasttwonum) {
@@ -80,11 +78,11 @@ public class FPS : MonoBehaviour
 			}
 	
 			if (GameController.ChallengeActive)
-				guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.ChallengeSender, " vs "), GameController.OFplayername), " time to beat: "), PlayerPrefs.GetString("IncomingChallengeTime"));
+				guiText.text = GameController.ChallengeSender + " vs " + GameController.OFplayername + " time to beat: " + PlayerPrefs.GetString("IncomingChallengeTime");
 			else if(GameController.PlayerRank > 0)
-				guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Your rank: ", GameController.PlayerRank), OrdStr), " Your best: "), GameController.PlayerScore), " WR: "), GameController.firstOnActualTrackScore);
+				guiText.text = "Your rank: " + GameController.PlayerRank + OrdStr + " Your best: " + GameController.PlayerScore + " WR: " + GameController.firstOnActualTrackScore;
 			else
-				guiText.text = RuntimeServices.op_Addition("Your rank: Not ranked  WR: ", GameController.firstOnActualTrackScore);
+				guiText.text = "Your rank: Not ranked  WR: " + GameController.firstOnActualTrackScore;
 			timeleft = updateInterval;
 			accum = 0;
 			frames = 0;

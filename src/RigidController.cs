@@ -283,7 +283,7 @@ public class RigidController : MonoBehaviour
         // 1-based while ActualWorld is used as-is; the same pattern recurs throughout.
         codestring = GameController.OFLBcode[GameController.ActualLevel - 1][GameController.ActualWorld];
         achl = GameController.OFALcode[GameController.ActualLevel - 1][GameController.ActualWorld];
-        achlevelstring = RuntimeServices.op_Addition(string.Empty, achl);
+        achlevelstring = achl.ToString();
         trackName = GameController.altName[GameController.ActualLevel - 1][GameController.ActualWorld];
         // OnGUI's incoming-challenge branch only runs while challengeLaunched is false.
         GameController.challengeLaunched = true;
@@ -505,11 +505,11 @@ public class RigidController : MonoBehaviour
             min = ScoreMemo / 10000;
             sec = (ScoreMemo - min * 10000) / 100;
             ful = ScoreMemo - min * 10000 - sec * 100;
-            tracktarget_gui = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful.ToString("00"));
+            tracktarget_gui = min + "'" + sec + "''." + ful.ToString("00");
             // Single-digit levels get a leading zero, so level 6 builds "MainCam_Start_" + world +
             // "_Level06" and level 10 builds "_Level10".
-            if (GameController.ActualLevel.ToString().Length == 1) animationString = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MainCam_Start_", GameController.WorldStrings[GameController.ActualWorld]), "_Level0"), GameController.ActualLevel.ToString());
-            else animationString = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MainCam_Start_", GameController.WorldStrings[GameController.ActualWorld]), "_Level"), GameController.ActualLevel.ToString());
+            if (GameController.ActualLevel.ToString().Length == 1) animationString = "MainCam_Start_" + GameController.WorldStrings[GameController.ActualWorld] + "_Level0" + GameController.ActualLevel.ToString();
+            else animationString = "MainCam_Start_" + GameController.WorldStrings[GameController.ActualWorld] + "_Level" + GameController.ActualLevel.ToString();
         }
         // The ball stays in stand-by with gravity off and its renderers hidden until the intro
         // ends; the rolling sound is stopped and its velocity updates are tied to the fixed step.
@@ -607,7 +607,7 @@ public class RigidController : MonoBehaviour
             ipadbutxoff = 30;
             // Offsetting by 272 and 224 centres the 480x320 tutorial window in the 1024x768 area
             // given to the menu textures above.
-            windowRectTutorial = new Rect(0 + 272, 0 + 224, 480, 320);
+            windowRectTutorial = new Rect(272, 224, 480, 320);
         }
         else if (GameController.fourthGen)
         {
@@ -679,7 +679,7 @@ public class RigidController : MonoBehaviour
             ipadbutxoff = 25;
             gen4Off = 10;
             // The fourthGen layout shifts the tutorial window by 240 and 160 instead.
-            windowRectTutorial = new Rect(0 + 240, 0 + 160, 480, 320);
+            windowRectTutorial = new Rect(240, 160, 480, 320);
         }
         else
         {
@@ -858,7 +858,7 @@ public class RigidController : MonoBehaviour
             GameController.ActualWorld = PlayerPrefs.GetInt("IncomingChallengeWorld");
             GameController.ActualLevel = PlayerPrefs.GetInt("IncomingChallengeLevel");
             GameController.ChallengeSender = PlayerPrefs.GetString("IncomingChallengeUser");
-            FulloutCL = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Beat ", GameController.ChallengeSender), " on "), GameController.altName[GameController.ActualLevel - 1][GameController.ActualWorld]), " time to beat: "), PlayerPrefs.GetString("IncomingChallengeTime"));
+            FulloutCL = "Beat " + GameController.ChallengeSender + " on " + GameController.altName[GameController.ActualLevel - 1][GameController.ActualWorld] + " time to beat: " + PlayerPrefs.GetString("IncomingChallengeTime");
             Debug.Log(FulloutCL);
             GameController.myString = FulloutCL;
             if (GameController.oniPad || GameController.fourthGen)
@@ -930,21 +930,21 @@ public class RigidController : MonoBehaviour
                 min = ScoreMemo / 10000;
                 sec = (ScoreMemo - min * 10000) / 100;
                 ful = ScoreMemo - min * 10000 - sec * 100;
-                str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful.ToString("00"));
+                str = min + "'" + sec + "''." + ful.ToString("00");
             }
             if (GameController.oniPad || GameController.fourthGen)
             {
                 GUI.Label(new Rect(125 * o_script.multipw, 296 * o_script.multiph, 217 * o_script.multipw, 53 * o_script.multiph), str);
             }
-            else GUI.Label(new Rect(0 + 125, 0 + 291, 217, 53), str);
+            else GUI.Label(new Rect(125, 291, 217, 53), str);
             if (GameController.oniPad || GameController.fourthGen)
             {
-                GUI.Label(new Rect(0 + 125 * o_script.multipw, 0 + 257 * o_script.multiph, 217 * o_script.multipw, 53 * o_script.multiph), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], " - level "), GameController.ActualLevel), ": ''"), trackname_gui), "''"), "WhiteText");
+                GUI.Label(new Rect(125 * o_script.multipw, 257 * o_script.multiph, 217 * o_script.multipw, 53 * o_script.multiph), GameController.WorldStrings[GameController.ActualWorld] + " - level " + GameController.ActualLevel + ": ''" + trackname_gui + "''", "WhiteText");
             }
-            else GUI.Label(new Rect(0 + 125, 0 + 245, 217, 33), RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], " - "), trackname_gui), "WhiteText");
+            else GUI.Label(new Rect(125, 245, 217, 33), GameController.WorldStrings[GameController.ActualWorld] + " - " + trackname_gui, "WhiteText");
             // Restores time before reloading, because Time.timeScale and fixedDeltaTime are global
             // and would otherwise carry the frozen values into the reloaded scene.
-            if (GUI.Button(new Rect(0 + 129 * o_script.multipw, 0 + 65 * o_script.multiph, 217 * o_script.multipw, 58 * o_script.multiph), "RESTART", hudscript.redStyle))
+            if (GUI.Button(new Rect(129 * o_script.multipw, 65 * o_script.multiph, 217 * o_script.multipw, 58 * o_script.multiph), "RESTART", hudscript.redStyle))
             {
                 ispaused = false;
                 System.GC.Collect();
@@ -997,7 +997,7 @@ public class RigidController : MonoBehaviour
             // isLoading guards against a second press starting another load.
             if (!isLoading)
             {
-                if (GUI.Button(new Rect(129 * o_script.multipw, 0 + 183 * o_script.multiph, 217 * o_script.multipw, 58 * o_script.multiph), "NEXT TRACK", hudscript.redStyle))
+                if (GUI.Button(new Rect(129 * o_script.multipw, 183 * o_script.multiph, 217 * o_script.multipw, 58 * o_script.multiph), "NEXT TRACK", hudscript.redStyle))
                 {
                     ispaused = false;
                     Time.timeScale = 1;
@@ -1035,10 +1035,10 @@ public class RigidController : MonoBehaviour
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(0 + 272, 0 + 224, 480, 320), (Texture)Resources.Load("screen_tutorial"));
-                    GUI.Label(new Rect(0 + 352, 0 + 284, 320, 30), " WELL DONE !!!");
-                    GUI.Label(new Rect(0 + 352, 0 + 314, 320, 135), "You are ready to begin your race. Beat all the target times in a zone to advance to the next one !");
-                    if (GUI.Button(new Rect(0 + 402, 0 + 435, 220, 66), "EXIT TUTORIAL", hudscript.blueStyle))
+                    GUI.DrawTexture(new Rect(272, 224, 480, 320), (Texture)Resources.Load("screen_tutorial"));
+                    GUI.Label(new Rect(352, 284, 320, 30), " WELL DONE !!!");
+                    GUI.Label(new Rect(352, 314, 320, 135), "You are ready to begin your race. Beat all the target times in a zone to advance to the next one !");
+                    if (GUI.Button(new Rect(402, 435, 220, 66), "EXIT TUTORIAL", hudscript.blueStyle))
                     {
                         GUILoading.guiTexture.enabled = true; // lascio girare la load scene per tutto il tempo di uscita
                         Application.LoadLevel("DummyMenu");
@@ -1046,11 +1046,11 @@ public class RigidController : MonoBehaviour
                 }
             else
             {
-                if (GUI.Button(new Rect(0 + 408 * o_script.multipw - ipadbutoff, 0 + 252 * o_script.multiph + ipadbutoff, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFlb"))
+                if (GUI.Button(new Rect(408 * o_script.multipw - ipadbutoff, 252 * o_script.multiph + ipadbutoff, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFlb"))
                     UnityRuntimeServices.Invoke(GameController.openFeint, "LaunchDashboardWithLeaderboardID", new object[]{codestring}, typeof(MonoBehaviour));
-                if (GUI.Button(new Rect(0 + 334 * o_script.multipw, 0 + 252 * o_script.multiph + ipadbutoff, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFach"))
+                if (GUI.Button(new Rect(334 * o_script.multipw, 252 * o_script.multiph + ipadbutoff, 36 * o_script.multipw, 36 * o_script.multipw), "", "OFach"))
                     UnityRuntimeServices.Invoke(GameController.openFeint, "LaunchAchievements", new object[]{}, typeof(MonoBehaviour));
-                if (GUI.Button(new Rect(0 + 38 * o_script.multipw, 0 + 246 * o_script.multiph + ipadbutoff, 48 * o_script.multipw, 48 * o_script.multipw), "", hudscript.greenOFStyle))
+                if (GUI.Button(new Rect(38 * o_script.multipw, 246 * o_script.multiph + ipadbutoff, 48 * o_script.multipw, 48 * o_script.multipw), "", hudscript.greenOFStyle))
                     UnityRuntimeServices.Invoke(GameController.openFeint, "LaunchDashboard", new object[]{}, typeof(MonoBehaviour));
                 // On a failed run on the larger layouts the target time is shown as well, unpacked
                 // from pScore as elsewhere; gen4Off * 5 lifts it by 50 pixels on fourthGen.
@@ -1063,15 +1063,15 @@ public class RigidController : MonoBehaviour
                             int min = ss / 10000;
                             int sec = (ss - min * 10000) / 100;
                             int ful = ss - min * 10000 - sec * 100;
-                            string tar = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(min, "'"), sec), "''."), ful.ToString("00"));
-                            GUI.Label(new Rect(240, 220 - (gen4Off * 5), 320, 30), RuntimeServices.op_Addition("Target time was: ", tar));
+                            string tar = min + "'" + sec + "''." + ful.ToString("00");
+                            GUI.Label(new Rect(240, 220 - (gen4Off * 5), 320, 30), "Target time was: " + tar);
                         }
                     }
-                if (GUI.Button(new Rect(0 + 42 * o_script.multipw + ipadbutxoff, 0 + 200 * o_script.multiph + ipadbutoff, 110 * o_script.multipw, 58 * o_script.multiph), "BUY FULL"))
+                if (GUI.Button(new Rect(42 * o_script.multipw + ipadbutxoff, 200 * o_script.multiph + ipadbutoff, 110 * o_script.multipw, 58 * o_script.multiph), "BUY FULL"))
                 {
                     Application.OpenURL("http://www.marblegame.example");
                 }
-                if (GUI.Button(new Rect(0 + 182 * o_script.multipw, 0 + 200 * o_script.multiph + ipadbutoff, 110 * o_script.multipw, 58 * o_script.multiph), "RESTART"))
+                if (GUI.Button(new Rect(182 * o_script.multipw, 200 * o_script.multiph + ipadbutoff, 110 * o_script.multipw, 58 * o_script.multiph), "RESTART"))
                 {
                     GUILoading.guiTexture.enabled = true;
                     SpecialFollow.altezza = 2f;
@@ -1079,7 +1079,7 @@ public class RigidController : MonoBehaviour
                 }
                 // Same level progression as the pause menu; hasLoadStarted also stops this screen
                 // from drawing while the load runs.
-                if (GUI.Button(new Rect(0 + 322 * o_script.multipw - ipadbutxoff, 0 + 200 * o_script.multiph + ipadbutoff, 110 * o_script.multipw, 66 * o_script.multiph), "NEXT TRACK"))
+                if (GUI.Button(new Rect(322 * o_script.multipw - ipadbutxoff, 200 * o_script.multiph + ipadbutoff, 110 * o_script.multipw, 66 * o_script.multiph), "NEXT TRACK"))
                 {
                     if (!isLoading)
                     {
@@ -1315,7 +1315,7 @@ public class RigidController : MonoBehaviour
                 GetComponent<AudioSource>().Pause();
                 fullout = null;
                 o_script.CalibrateAccelerometer();
-                fullout = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" cq:", GameController.calibrationMatrix[0]), ", "), GameController.calibrationMatrix[1]), ", "), GameController.calibrationMatrix[2]), ", "), GameController.calibrationMatrix[3]);
+                fullout = " cq:" + GameController.calibrationMatrix[0] + ", " + GameController.calibrationMatrix[1] + ", " + GameController.calibrationMatrix[2] + ", " + GameController.calibrationMatrix[3];
                 System.GC.Collect();
             }
         }
@@ -1628,7 +1628,7 @@ public class RigidController : MonoBehaviour
                 if (playerspeed > 5.5f)
                 {
                     GetComponent<AudioSource>().pitch = 0.5f + (playerspeed) * .01f;
-                    GetComponent<AudioSource>().volume = 0 + (playerspeed) * .02f;
+                    GetComponent<AudioSource>().volume = playerspeed * .02f;
                 }
                 else
                 {
@@ -1763,7 +1763,7 @@ public class RigidController : MonoBehaviour
                 if (RuntimeServices.ToBool(RuntimeServices.Invoke(GameController.openFeint, "isUserLoggedIn", new object[]{}))) UnityRuntimeServices.Invoke(GameController.openFeint, "SubmitHighScore", new object[]{subScore, scores, codestring, false}, typeof(MonoBehaviour));
                 // The pass also unlocks this level under the key world string + level +
                 // "_unlocked".
-                newsub = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], GameController.ActualLevel.ToString()), "_unlocked");
+                newsub = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_unlocked";
                 PlayerPrefs.SetInt(newsub, 1);
                 int i5 = 0;
                 int oi = 0;
@@ -1774,7 +1774,7 @@ public class RigidController : MonoBehaviour
                 // 25, and any locked one clears tr. Example: three unlocked gives 75.
                 for (; i5 < 9; i5++)
                 {
-                    newsub = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], i5.ToString()), "_unlocked");
+                    newsub = GameController.WorldStrings[GameController.ActualWorld] + i5.ToString() + "_unlocked";
                     oi = PlayerPrefs.GetInt(newsub);
                     if (oi == 1) completed += 25f;
                     else tr = false;
@@ -1801,9 +1801,9 @@ public class RigidController : MonoBehaviour
             // Local best keys: world string + level + "_score" holds the margin and "_time" the
             // shown time.
             string savestringRecord = null;
-            savestringRecord = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], GameController.ActualLevel.ToString()), "_score");
+            savestringRecord = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_score";
             string savestringTime = null;
-            savestringTime = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], GameController.ActualLevel.ToString()), "_time");
+            savestringTime = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_time";
             oldhour = PlayerPrefs.GetInt(savestringRecord);
             // Finishing while the drunk effect is still running clears it and removes the birds;
             // on a pass it also unlocks a fixed achievement id.
@@ -1959,20 +1959,20 @@ public class RigidController : MonoBehaviour
         if (GameController.ActualWorld < 5)
             if (!GameController.OFLoggedIn)
             {
-                savestringTime = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], GameController.ActualLevel.ToString()), "_time");
+                savestringTime = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_time";
                 aa = PlayerPrefs.GetString(savestringTime);
                 if (aa == string.Empty) aa = "not set yet";
             }
         // The world and track name show while 27 or more seconds remain.
-        if (animtimer >= 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[GameController.ActualWorld], " - "), trackname_gui));
+        if (animtimer >= 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), GameController.WorldStrings[GameController.ActualWorld] + " - " + trackname_gui);
         string aaos = default;
         // Challenge mode shows the sender from 27 to 22 seconds left and the time to beat from 22
         // to 8.
         if (GameController.ActualWorld < 5)
             if (GameController.ChallengeActive)
             {
-                if (animtimer >= 22 * constantFixedTime && animtimer < 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition(PlayerPrefs.GetString("IncomingChallengeUser"), " challenged you"));
-                if (animtimer >= 8 * constantFixedTime && animtimer < 22 * constantFixedTime) GUI.Label(new Rect(0 * o_script.multipw, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition("Time to beat:", PlayerPrefs.GetString("IncomingChallengeTime")));
+                if (animtimer >= 22 * constantFixedTime && animtimer < 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), PlayerPrefs.GetString("IncomingChallengeUser") + " challenged you");
+                if (animtimer >= 8 * constantFixedTime && animtimer < 22 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "Time to beat:" + PlayerPrefs.GetString("IncomingChallengeTime"));
             }
             else if (GameController.OFLoggedIn)
                 {
@@ -2029,21 +2029,21 @@ public class RigidController : MonoBehaviour
                     }
                     // Logged in, the rank, the player's record and the world record follow in turn
                     // from 27 down to 8 seconds left.
-                    if (animtimer >= 22 * constantFixedTime && animtimer < 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Your Rank: ", GameController.PlayerRank), aaos));
-                    if (animtimer >= 16 * constantFixedTime && animtimer < 22 * constantFixedTime) GUI.Label(new Rect(0 * o_script.multipw, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition("Your Record: ", GameController.PlayerScore));
-                    if (animtimer >= 8 * constantFixedTime && animtimer < 16 * constantFixedTime) GUI.Label(new Rect(0 * o_script.multipw, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition("World Record: ", GameController.firstOnActualTrackScore));
+                    if (animtimer >= 22 * constantFixedTime && animtimer < 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "Your Rank: " + GameController.PlayerRank + aaos);
+                    if (animtimer >= 16 * constantFixedTime && animtimer < 22 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "Your Record: " + GameController.PlayerScore);
+                    if (animtimer >= 8 * constantFixedTime && animtimer < 16 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "World Record: " + GameController.firstOnActualTrackScore);
                 }
                 else
                 {
                     // Offline, the target time and then the local best are shown.
-                    if (animtimer >= 22 * constantFixedTime && animtimer < 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition("Target Time: ", tracktarget_gui));
-                    if (animtimer >= 8 * constantFixedTime && animtimer < 22 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition("Local Best: ", aa));
+                    if (animtimer >= 22 * constantFixedTime && animtimer < 27 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "Target Time: " + tracktarget_gui);
+                    if (animtimer >= 8 * constantFixedTime && animtimer < 22 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "Local Best: " + aa);
                 }
             else
             {
                 // In the tutorial world, "Time to learn !" and then "Get Ready !" are shown.
                 if (animtimer >= 16 * constantFixedTime && animtimer < 22 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "Time to learn !");
-                if (animtimer >= 8 * constantFixedTime && animtimer < 16 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), RuntimeServices.op_Addition("Get Ready !", tracktarget_gui));
+                if (animtimer >= 8 * constantFixedTime && animtimer < 16 * constantFixedTime) GUI.Label(new Rect(0, 15 * o_script.multiph, 360 * o_script.multipw, 40 * o_script.multiph), "Get Ready !" + tracktarget_gui);
             }
     }
     public void handlePlayHavenDismissed(object context)

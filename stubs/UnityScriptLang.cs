@@ -8,11 +8,6 @@ namespace UnityScript.Lang
     {
     }
 
-    public static class Extensions
-    {
-        public static int get_length(string s) { return s.Length; }
-    }
-
     public static class UnityRuntimeServices
     {
         public static object Invoke(object target, string name, object[] args, Type scriptBaseType)
