@@ -12,17 +12,17 @@ public class CloudMover : MonoBehaviour
 	void Update ()
 	{
 		if (!(transform.position.x >= xlimitmax) && ldirection == 0) {
-			float mySpeed = (transform.position.x + (speedstep * Time.deltaTime));
+			float newX = (transform.position.x + (speedstep * Time.deltaTime));
 			Vector3 newPos = transform.position;
-			newPos.x = mySpeed;
+			newPos.x = newX;
 			transform.position = newPos;
 		} else {
 			ldirection = 1;
 		}
 		if (!(transform.position.x <= xlimitmin) && ldirection == 1) {
-			float mySpeed = (transform.position.x - (speedstep * Time.deltaTime));
+			float newX = (transform.position.x - (speedstep * Time.deltaTime));
 			Vector3 newPos = transform.position;
-			newPos.x = mySpeed;
+			newPos.x = newX;
 			transform.position = newPos;
 		} else {
 			ldirection = 0;

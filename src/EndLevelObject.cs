@@ -4,15 +4,15 @@ using UnityEngine;
 [Serializable]
 public class EndLevelObject : MonoBehaviour
 {
-	private RigidController playerLinka;
+	private RigidController player;
 
 	void OnTriggerEnter (Collider col)
 	{
-		playerLinka = (RigidController)col.GetComponent(typeof(RigidController));
-		if (!playerLinka) {
+		player = (RigidController)col.GetComponent(typeof(RigidController));
+		if (!player) {
 			return;
 		}
-		playerLinka.LevelCompleted();
+		player.LevelCompleted();
 	}
 
 	void Main ()

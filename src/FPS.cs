@@ -50,15 +50,15 @@ public class FPS : MonoBehaviour
 			if (GameController.OFLoggedIn && GameController.PlayerRank > 0)
 			{
 				string myStr = GameController.PlayerRank.ToString();
-				string lastTwo = myStr.Substring(myStr.Length - 1, 1);
-				int lasttwonum = int.Parse(lastTwo);
+				string lastDigit = myStr.Substring(myStr.Length - 1, 1);
+				int lastDigitValue = int.Parse(lastDigit);
 				
 				if (myStr.Length > 1)
 				{
-					string lastThree = myStr.Substring(myStr.Length - 2, 2);
-					if (int.Parse(lastThree) < 11 || int.Parse(lastThree) > 13) 
+					string lastTwoDigits = myStr.Substring(myStr.Length - 2, 2);
+					if (int.Parse(lastTwoDigits) < 11 || int.Parse(lastTwoDigits) > 13) 
 					{
-						switch(lasttwonum) {
+						switch(lastDigitValue) {
 							case 1: OrdStr = "st"; break;
 							case 2: OrdStr = "nd"; break;
 							case 3: OrdStr = "rd"; break;
@@ -68,7 +68,7 @@ public class FPS : MonoBehaviour
 					else  OrdStr = "th";
 				}
 				else {
-					switch(lasttwonum) {
+					switch(lastDigitValue) {
 						case 1: OrdStr = "st"; break;
 						case 2: OrdStr = "nd"; break;
 						case 3: OrdStr = "rd"; break;

@@ -9,17 +9,17 @@ public class LightMover : MonoBehaviour
 	void Update ()
 	{
 		if (!(transform.position.x >= 32) && ldirection == 0) {
-			float mySpeed = (transform.position.x + (10 * Time.deltaTime));
+			float newX = (transform.position.x + (10 * Time.deltaTime));
 			Vector3 newPos = transform.position;
-			newPos.x = mySpeed;
+			newPos.x = newX;
 			transform.position = newPos;
 		} else {
 			ldirection = 1;
 		}
 		if (!(transform.position.x <= -32) && ldirection == 1) {
-			float mySpeed = (transform.position.x - (10 * Time.deltaTime));
+			float newX = (transform.position.x - (10 * Time.deltaTime));
 			Vector3 newPos = transform.position;
-			newPos.x = mySpeed;
+			newPos.x = newX;
 			transform.position = newPos;
 		} else {
 			ldirection = 0;

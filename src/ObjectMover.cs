@@ -9,17 +9,17 @@ public class ObjectMover : MonoBehaviour
 	void Update ()
 	{
 		if (!(transform.position.x >= 12) && ldirection == 0) {
-			float mySpeed = (transform.position.x + (6 * Time.deltaTime));
+			float newX = (transform.position.x + (6 * Time.deltaTime));
 			Vector3 newPos = transform.position;
-			newPos.x = mySpeed;
+			newPos.x = newX;
 			transform.position = newPos;
 		} else {
 			ldirection = 1;
 		}
 		if (!(transform.position.x <= -12) && ldirection == 1) {
-			float mySpeed = (transform.position.x - (6 * Time.deltaTime));
+			float newX = (transform.position.x - (6 * Time.deltaTime));
 			Vector3 newPos = transform.position;
-			newPos.x = mySpeed;
+			newPos.x = newX;
 			transform.position = newPos;
 		} else {
 			ldirection = 0;

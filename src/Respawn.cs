@@ -64,11 +64,8 @@ public class Respawn : UnityEngine.MonoBehaviour {
             }
             currentRespawn = this;
             this.SetActive();
-            UnityEngine.Object[] dts = UnityEngine.Object.FindObjectsOfType(typeof(DangerTrigger));
-            int dtsCounter = 0;
-            for (int dtsCount = dts.Length; (dtsCounter < dtsCount); dtsCounter = (dtsCounter + 1)) {
-                DangerTrigger KillTriggertime = ((DangerTrigger)(dts[dtsCounter]));
-                KillTriggertime.elapsedTime = 500;
+            foreach (DangerTrigger danger in UnityEngine.Object.FindObjectsOfType(typeof(DangerTrigger))) {
+                danger.elapsedTime = 500;
             }
         }
     }

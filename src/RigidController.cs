@@ -821,7 +821,6 @@ public class RigidController : MonoBehaviour
     /// </summary>
     public void OnGUI()
     {
-        bool an = true;
         // The layout pass stays off except on calls that open a GUI.Window, which sets
         // useGUILayout back to true.
         useGUILayout = false;
@@ -1054,7 +1053,7 @@ public class RigidController : MonoBehaviour
                     UnityRuntimeServices.Invoke(GameController.openFeint, "LaunchDashboard", new object[]{}, typeof(MonoBehaviour));
                 // On a failed run on the larger layouts the target time is shown as well, unpacked
                 // from pScore as elsewhere; gen4Off * 5 lifts it by 50 pixels on fourthGen.
-                if (GUIEndlevelBAD.guiTexture.enabled == an)
+                if (GUIEndlevelBAD.guiTexture.enabled)
                     if (GameController.oniPad || GameController.fourthGen)
                     {
                         if (!isLoading)
