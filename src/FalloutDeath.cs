@@ -7,8 +7,7 @@ public class FalloutDeath : MonoBehaviour
 {
 	void OnTriggerEnter (Collider other)
 	{
-		ThirdPersonStatus stats = null;
-		stats = (ThirdPersonStatus)other.GetComponent(typeof(ThirdPersonStatus));
+		ThirdPersonStatus stats = (ThirdPersonStatus)other.GetComponent(typeof(ThirdPersonStatus));
 		if (stats) {
 			stats.FalloutDeath();
 		}

@@ -21,10 +21,8 @@ public class ObjectMover2 : UnityEngine.MonoBehaviour {
                     && (this.ldirection == 0))) {
             float newZ = (this.transform.position.z + (this.speedstep * UnityEngine.Time.deltaTime));
             UnityEngine.Vector3 position = this.transform.position;
-            float assignedZ = newZ;
-            position.z = assignedZ;
-            UnityEngine.Vector3 assignedPosition = position;
-            this.transform.position = assignedPosition;
+            position.z = newZ;
+            this.transform.position = position;
         }
         else {
             this.ldirection = 1;
@@ -33,10 +31,8 @@ public class ObjectMover2 : UnityEngine.MonoBehaviour {
                     && (this.ldirection == 1))) {
             float newZBack = (this.transform.position.z - (this.speedstep * UnityEngine.Time.deltaTime));
             UnityEngine.Vector3 positionBack = this.transform.position;
-            float assignedZBack = newZBack;
-            positionBack.z = assignedZBack;
-            UnityEngine.Vector3 assignedPositionBack = positionBack;
-            this.transform.position = assignedPositionBack;
+            positionBack.z = newZBack;
+            this.transform.position = positionBack;
         }
         else {
             this.ldirection = 0;

@@ -46,10 +46,8 @@ public class Respawn : UnityEngine.MonoBehaviour {
     }
     
     public virtual void OnTriggerEnter(UnityEngine.Collider whopassed) {
-        UnityEngine.GameObject playerobj = null;
-        UnityEngine.Collider cplayer = null;
-        playerobj = UnityEngine.GameObject.Find("Player");
-        cplayer = ((UnityEngine.Collider)(playerobj.GetComponent(typeof(UnityEngine.Collider))));
+        UnityEngine.GameObject playerobj = UnityEngine.GameObject.Find("Player");
+        UnityEngine.Collider cplayer = ((UnityEngine.Collider)(playerobj.GetComponent(typeof(UnityEngine.Collider))));
         if (((currentRespawn != this) 
                     && (whopassed == cplayer))) {
             this.guiObj.active = true;

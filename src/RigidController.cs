@@ -320,8 +320,7 @@ public class RigidController : MonoBehaviour
             UnityEngine.Object.Destroy(playerblue);
             playermetal = null;
             playerblue = null;
-            SphereCollider palla = null;
-            palla = (SphereCollider)GetComponent(typeof(SphereCollider));
+            SphereCollider palla = (SphereCollider)GetComponent(typeof(SphereCollider));
             switch (GameController.PhysMat)
             {
                 case 1:
@@ -494,8 +493,7 @@ public class RigidController : MonoBehaviour
         }
         else
         {
-            int ScoreMemo = 0;
-            ScoreMemo = GameController.pScore[GameController.ActualLevel - 1][GameController.ActualWorld];
+            int ScoreMemo = GameController.pScore[GameController.ActualLevel - 1][GameController.ActualWorld];
             trackname_gui = GameController.altName[GameController.ActualLevel - 1][GameController.ActualWorld];
             int min;
             int sec;
@@ -862,14 +860,10 @@ public class RigidController : MonoBehaviour
             GameController.myString = FulloutCL;
             if (GameController.oniPad || GameController.fourthGen)
             {
-                GameController.smartDeviceLoadPic = null;
-                GameController.smartDeviceLoadPic = new Texture2D(1024, 768);
                 GameController.smartDeviceLoadPic = (Texture2D)Resources.Load("challenge_ipad");
             }
             else
             {
-                GameController.smartDeviceLoadPic = null;
-                GameController.smartDeviceLoadPic = new Texture2D(480, 320);
                 GameController.smartDeviceLoadPic = (Texture2D)Resources.Load("challenge");
             }
             Application.LoadLevel("DummyScene");
@@ -921,8 +915,7 @@ public class RigidController : MonoBehaviour
             if (GameController.ActualLevel == 1 && GameController.ActualWorld == 5) str = "None";
             else
             {
-                int ScoreMemo = 0;
-                ScoreMemo = GameController.pScore[GameController.ActualLevel - 1][GameController.ActualWorld];
+                int ScoreMemo = GameController.pScore[GameController.ActualLevel - 1][GameController.ActualWorld];
                 int min;
                 int sec;
                 int ful;
@@ -1312,7 +1305,6 @@ public class RigidController : MonoBehaviour
                 Time.timeScale = 0;
                 Time.fixedDeltaTime = 0;
                 GetComponent<AudioSource>().Pause();
-                fullout = null;
                 o_script.CalibrateAccelerometer();
                 fullout = " cq:" + GameController.calibrationMatrix[0] + ", " + GameController.calibrationMatrix[1] + ", " + GameController.calibrationMatrix[2] + ", " + GameController.calibrationMatrix[3];
                 System.GC.Collect();
@@ -1430,7 +1422,6 @@ public class RigidController : MonoBehaviour
                 blobShadow.active = true;
                 GetComponent<Rigidbody>().useGravity = true;
                 grounded = false;
-                ringscript = null;
                 ringscript = (SingleRing)aspawn.GetComponent(typeof(SingleRing));
                 // The start point's own SingleRing component is asked to spawn its ring.
                 ringscript.SpawnRing();
@@ -1467,7 +1458,6 @@ public class RigidController : MonoBehaviour
                     // About 47 percent of these steps spawn a puff.
                     if (rnd >= 0.533f)
                     {
-                        esplod = null;
                         esplod = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Puff_Particles"), transform.position, transform.rotation);
                         esplod.renderer.enabled = true;
                         parA = (ParticleAnimator)esplod.particleEmitter.GetComponent(typeof(ParticleAnimator));
@@ -1727,7 +1717,6 @@ public class RigidController : MonoBehaviour
         timescript.StopTimer();
         timerobj.guiText.enabled = false;
         GUIBolla.guiTexture.enabled = false;
-        levelEndCounter = 1;
         playerstate = waitingForLoad;
         levelEndCounter = 5;
         fAsleep_timer = 0;
@@ -1799,10 +1788,8 @@ public class RigidController : MonoBehaviour
                 }
             // Local best keys: world string + level + "_score" holds the margin and "_time" the
             // shown time.
-            string savestringRecord = null;
-            savestringRecord = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_score";
-            string savestringTime = null;
-            savestringTime = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_time";
+            string savestringRecord = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_score";
+            string savestringTime = GameController.WorldStrings[GameController.ActualWorld] + GameController.ActualLevel.ToString() + "_time";
             oldhour = PlayerPrefs.GetInt(savestringRecord);
             // Finishing while the drunk effect is still running clears it and removes the birds;
             // on a pass it also unlocks a fixed achievement id.

@@ -53,15 +53,13 @@ public class RollingHammer : MonoBehaviour
 	public virtual void OnBecameVisible()
 	{
 		base.enabled = true;
-		ParticleEmitter particleEmitter = null;
-		particleEmitter = (ParticleEmitter)transform.GetComponentInChildren(typeof(ParticleEmitter));
+		ParticleEmitter particleEmitter = (ParticleEmitter)transform.GetComponentInChildren(typeof(ParticleEmitter));
 		particleEmitter.emit = true;
 	}
 
 	public virtual void OnBecameInvisible()
 	{
-		ParticleEmitter particleEmitter = null;
-		particleEmitter = (ParticleEmitter)transform.GetComponentInChildren(typeof(ParticleEmitter));
+		ParticleEmitter particleEmitter = (ParticleEmitter)transform.GetComponentInChildren(typeof(ParticleEmitter));
 		particleEmitter.emit = false;
 		base.enabled = false;
 	}

@@ -8,8 +8,7 @@ public class SlavinaTrigger : MonoBehaviour {
 	public Transform SlavinaObj;
 	
 	public void OnTriggerEnter(Collider col) {
-		GameObject oplayer = null;
-		oplayer = GameObject.Find("Player");
+		GameObject oplayer = GameObject.Find("Player");
 		
 		if(col.gameObject == oplayer){
 			if(SlavinaObj.rigidbody.isKinematic){

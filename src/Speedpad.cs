@@ -38,8 +38,7 @@ public class Speedpad : MonoBehaviour {
 	
 	public void  OnTriggerEnter ( Collider col  ){
 	
-		RigidController theObject = null;
-		theObject = (col.GetComponent(typeof(RigidController)) as RigidController);
+		RigidController theObject = (col.GetComponent(typeof(RigidController)) as RigidController);
 		
 		if(theObject!=null){
 			

@@ -30,8 +30,7 @@ public class Teleport : MonoBehaviour {
  
    void OnTriggerStay (Collider col) {
       if(col == oplayer.collider) {
-	    Vector3 destinationOp = Vector3.zero;
-		destinationOp = destination.position; // retrieve the position of where to teleport
+	    Vector3 destinationOp = destination.position; // retrieve the position of where to teleport
 		// setting gravity and velocity
 		if (spawnDelay == 100){
 		rplayer.velocity = Vector3.zero; 

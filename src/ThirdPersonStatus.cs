@@ -206,8 +206,7 @@ public class ThirdPersonStatus : MonoBehaviour {
 		}
 		
 		// BELL RING
-		SingleRing theSingleRing = null;
-		theSingleRing = (SingleRing)Respawn.currentRespawn.GetComponent(typeof(SingleRing));
+		SingleRing theSingleRing = (SingleRing)Respawn.currentRespawn.GetComponent(typeof(SingleRing));
 		theSingleRing.SpawnRing();
 
 		// FORMA RENDERER

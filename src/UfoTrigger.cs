@@ -8,8 +8,7 @@ public class UfoTrigger : MonoBehaviour {
     public Transform UfoObj;
  
     void OnTriggerEnter(Collider col) {
-        GameObject player = null;
-        player = GameObject.Find("Player");
+        GameObject player = GameObject.Find("Player");
         if(col.gameObject == player) {
             TrigUfo script= UfoObj.GetComponent(typeof(TrigUfo)) as TrigUfo;
             TrigUfo.activated=true;

@@ -10,8 +10,7 @@ using UnityEngine;
 public class WhooArea : MonoBehaviour {
     void OnTriggerEnter(Collider col) {
     
-       RigidController tar = null;
-       tar = col.GetComponent<RigidController>();
+       RigidController tar = col.GetComponent<RigidController>();
        
         if ( tar != null )
  {

@@ -12,8 +12,7 @@ void Update () {
 }
 
 void OnCollisionStay(Collision col) {
-		GameObject thetarget = null;
-		thetarget = GameObject.Find("Player");
+		GameObject thetarget = GameObject.Find("Player");
 		Rigidbody tar = thetarget.GetComponent<Rigidbody>();
 		Collider tarcol = thetarget.GetComponent<Collider>();
 		RigidController ctar = thetarget.GetComponent<RigidController>();
@@ -31,8 +30,7 @@ void OnCollisionStay(Collision col) {
 /// without checking which one.
 /// </summary>
 void OnCollisionExit(Collision col) {
-		GameObject thetarget = null;
-		thetarget = GameObject.Find("Player");
+		GameObject thetarget = GameObject.Find("Player");
 		Rigidbody tar = thetarget.GetComponent<Rigidbody>();
 		Collider tarcol = thetarget.GetComponent<Collider>();
 		
