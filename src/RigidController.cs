@@ -1767,7 +1767,7 @@ public class RigidController : MonoBehaviour
                     if (oi == 1) completed += 25f;
                     else tr = false;
                 }
-                int alId = GameController.OFAWcode[1 - 1][GameController.ActualWorld];
+                int alId = GameController.OFAWcode[0][GameController.ActualWorld];
                 // Until HasFinishedTheGame is set, the world achievement from OFAWcode[0][world]
                 // gets progress while any level is locked and the total is not 100; otherwise it
                 // is unlocked and the flag is set, which stops both calls from then on.

@@ -114,8 +114,8 @@ public class ThirdPersonStatus : MonoBehaviour {
 		
 		theGUItimer = (GUITimer)GameObject.Find("GUItime").GetComponent(typeof(GUITimer));
 		
-		if(GUITimer.startTime > amount*1){
-			GUITimer.startTime += amount*1;
+		if(GUITimer.startTime > amount){
+			GUITimer.startTime += amount;
 		}
 	
 	}
